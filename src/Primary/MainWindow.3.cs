@@ -726,7 +726,7 @@ namespace HyperSync.Forms.Primary
                     // The path is saved before the text box changes. On Cancel both the setting
                     // and the text box are left unchanged.
                     SaveSettings(Strings.PRIMARY_FOLDERS, Strings.GARVALOR_ROOT_FOLDER, dialog.SelectedPath);
-                    metroTextBoxGarvaLorRoot.Text = dialog.SelectedPath;
+                    metroTextBoxHyperSpinRoot.Text = dialog.SelectedPath;
                 }
                 else
                 {
@@ -757,7 +757,7 @@ namespace HyperSync.Forms.Primary
                     // Same order as the root folder: the path is saved first, then shown in the
                     // text box.
                     SaveSettings(Strings.PRIMARY_FOLDERS, Strings.DOWNLOADS_FOLDER, dialog.SelectedPath);
-                    metroTextBoxGarvaLorDownload.Text = dialog.SelectedPath;
+                    metroTextBoxHyperSpinDownload.Text = dialog.SelectedPath;
                 }
                 else
                 {

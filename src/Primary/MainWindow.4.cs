@@ -334,14 +334,14 @@ namespace HyperSync.Forms.Primary
             var iniEditor = new IniFile();
             iniEditor.Load(_settingsFile);
 
-            if (File.Exists(iniEditor.GetKeyValue("Configuration", "Local Base") + @"\" + falseName + @"\" + falseName + @".xml"))
+            if (File.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml"))
             {
                 try
                 {
                     var newXMLData = new XmlDocument();
                     // With no resolver, loading does not fetch external DTDs or entities.
                     newXMLData.XmlResolver = null;
-                    newXMLData.Load(iniEditor.GetKeyValue("Configuration", "Local Base") + @"\" + falseName + @"\" + falseName + @".xml");
+                    newXMLData.Load(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml");
                     SiAuto.Main.LogMessage(@"База данных режима " + falseName + @" в порядке.");
                     return true;
                 }
@@ -385,7 +385,7 @@ namespace HyperSync.Forms.Primary
                 }
                 iniEditor.Load(_settingsFile);
 
-                if (File.Exists(iniEditor.GetKeyValue("Configuration", "Local Base") + @"\" + falseName + @"\" + falseName + @".xml"))
+                if (File.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml"))
                 {
                     SiAuto.Main.LogWarning(@"Не найдена локальная база данных загруженного режима: " + Application.StartupPath + @"\base.xml");
                     SiAuto.Main.LogMessage(@"Пробую скопировать её из основной.");
@@ -409,7 +409,7 @@ namespace HyperSync.Forms.Primary
                     // before the download below writes over the same local file.
                     File.Copy(
                         iniEditor.GetKeyValue(
-                            "Configuration", "Local Base") + @"\" + falseName + @"\" + falseName + @".xml",
+                            "preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml",
                         Application.StartupPath + @"\Base\" + falseName + @".xml", true);
                 }
                 SiAuto.Main.LogMessage(@"Веду подсчёт.");
@@ -446,8 +446,8 @@ namespace HyperSync.Forms.Primary
                     // The folder is created before DownloadFile, which needs the target directory
                     // to exist.
                     if (
-                        !Directory.Exists(iniEditor.GetKeyValue("Configuration", "Local Base") + @"\" + falseName + @"\"))
-                        Directory.CreateDirectory(iniEditor.GetKeyValue("Configuration", "Local Base") + @"\" + falseName +
+                        !Directory.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\"))
+                        Directory.CreateDirectory(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName +
                                                   @"\");
                 }
                 catch (Exception ex)
@@ -459,14 +459,14 @@ namespace HyperSync.Forms.Primary
                 {
                     var client = new WebClient();
                     client.DownloadFile("https://updates.example/Site/API/Base/" + downloadFile,
-                        iniEditor.GetKeyValue("Configuration", "Local Base") + @"\" + falseName + @"\" + falseName +
+                        iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName +
                         @".xml");
                 }
                 catch (Exception ex)
                 {
                     ProcessError(@"Не удалось скачать базу данных. Проверьте подключение к интернету и повторите попытку.", ex);
                 }
-                SiAuto.Main.LogMessage(string.Format(@"База данных режима {0} успешно загружена.", (iniEditor.GetKeyValue("Configuration", "Local Base") + @"\" + falseName + @"\" + falseName + @".xml")));
+                SiAuto.Main.LogMessage(string.Format(@"База данных режима {0} успешно загружена.", (iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml")));
                 // Speak is synchronous, so the call returns only after the phrase has been spoken.
                 var player = new SpeechSynthesizer();
                 player.Speak(@"Загружена база данных режима " + system);
@@ -494,7 +494,7 @@ namespace HyperSync.Forms.Primary
 
                 // A database file is downloaded only when it is missing; an existing file is left
                 // as it is.
-                if (!File.Exists(iniEditor.GetKeyValue("Configuration", "Local Base") + @"\" + falseName + @"\" + falseName + @".xml"))
+                if (!File.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml"))
                 {
                     SiAuto.Main.LogWarning(string.Format("База данных {0} не найдена.", falseName));
                     DownloadDatabase(system, falseName);

@@ -22,9 +22,7 @@ using Download_Service_API;
 using EncryptStringSample;
 using Gurock.SmartInspect;
 using HyperSync.Forms.Secondary;
-using HyperSync.Lib;
 using HyperSync.Lib.Crypto;
-using HyperSync.Lib.Web;
 using MetroFramework.Forms;
 using Newtonsoft.Json;
 
@@ -142,7 +140,7 @@ namespace HyperSync.Forms.Primary
                         emumovies = new DownloadServiceAPI();
                         // The password is kept encrypted in settings and is decrypted with
                         // PRIVATEKEY only for the login call.
-                        var eml = emumovies.Login(DownloadServiceAPI.Service.EMUMOVIES, settings.GetKeyValue("preferences", "syncallmovieuser"), MainClass.DecryptString(settings.GetKeyValue("preferences", "syncallmoviepassword"), PRIVATEKEY));
+                        var eml = emumovies.Login(DownloadServiceAPI.Service.EmuMovies, settings.GetKeyValue("settings", "EmuMoviesUser"), MainClass.DecryptString(settings.GetKeyValue("settings", "EmuMoviesPass"), PRIVATEKEY));
                         if (eml)
                         {
                             _emumovies = true;
@@ -308,7 +306,7 @@ namespace HyperSync.Forms.Primary
                         if (systemsDatabases.GetKeyValue("preferences", "syncallmovieuser") != "no")
                         {
                             emumovies = new DownloadServiceAPI();
-                            var eml = emumovies.Login(DownloadServiceAPI.Service.EMUMOVIES, settings.GetKeyValue("preferences", "syncallmovieuser"), MainClass.DecryptString(settings.GetKeyValue("preferences", "syncallmoviepassword"), PRIVATEKEY));
+                            var eml = emumovies.Login(DownloadServiceAPI.Service.EmuMovies, settings.GetKeyValue("settings", "EmuMoviesUser"), MainClass.DecryptString(settings.GetKeyValue("settings", "EmuMoviesPass"), PRIVATEKEY));
                             if (eml)
                             {
                                 _emumovies = true;
@@ -435,7 +433,7 @@ namespace HyperSync.Forms.Primary
                                         x.attributes != null && x.attributes["Downloadable"].InnerText == "YES").Select(x => new EmuMoviesTranslate()
                                         {
                                             FileName = x.attributes["FileName"].InnerText,
-                                            Size = x.attributes["Size"].InnerText,
+                                            FileSize = Convert.ToInt64(x.attributes["Size"].InnerText),
                                             Url = x.attributes["DownloadSource"].InnerText,
                                         }));
 
@@ -1011,7 +1009,7 @@ namespace HyperSync.Forms.Primary
                         {
                             // Each theme is fetched only when SyncFile passes for its name without
                             // the extension, e.g. "Pac-Man.zip" is checked as "Pac-Man".
-                            if (SyncFile(system_id, Path.GetFileNameWithoutExtension(ss), "sync_themes"))
+                            if (SyncFile(system_id, Path.GetFileNameWithoutExtension(ss), "gameThemes"))
                             {
                                 DownloadFile(
                                     "http://sync.example/forms/download.php?system=" + system_id + "&theme=" +
@@ -1247,8 +1245,8 @@ namespace HyperSync.Forms.Primary
 
                         try
                         {
-                            // Wheels are checked with the "wheel" key in SyncFile.
-                            if (SyncFile(system_id, Path.GetFileNameWithoutExtension(ss), "wheel"))
+                            // Wheels are checked with the "wheelart" key in SyncFile.
+                            if (SyncFile(system_id, Path.GetFileNameWithoutExtension(ss), "wheelart"))
                             {
                                 DownloadFile(
                                     "http://sync.example/forms/download.php?system=" + system_id + "&w=" + wheelId + "&file=" +

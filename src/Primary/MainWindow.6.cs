@@ -426,7 +426,7 @@ namespace HyperSync.Forms.Primary
             // keystroke, existing parent folders passed while typing are saved along the way.
             if (Directory.Exists(metroTextBoxHyperSpinRoot.Text))
             {
-                SaveSettings("Hyper-Sync", "hyperspinpath", metroTextBoxHyperSpinRoot.Text);
+                SaveSettings("preferences", "syncallsinglefolder", metroTextBoxHyperSpinRoot.Text);
             }
         }
 
@@ -437,7 +437,7 @@ namespace HyperSync.Forms.Primary
             // folder.
             if (Directory.Exists(metroTextBoxHyperSpinDownload.Text))
             {
-                SaveSettings("Hyper-Sync", "downloadpath", metroTextBoxHyperSpinDownload.Text);
+                SaveSettings("preferences", "syncallmediafolder", metroTextBoxHyperSpinDownload.Text);
             }
         }
 

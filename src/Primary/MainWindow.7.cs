@@ -19,6 +19,12 @@ namespace HyperSync.Forms.Primary
     {
         public class LocalFileInfo
         {
+            public LocalFileInfo(string path)
+            {
+                FileName = Path.GetFileName(path);
+                FileSize = new FileInfo(path).Length;
+            }
+
             public string FileName { get; set; }
             public long FileSize { get; set; }
         }

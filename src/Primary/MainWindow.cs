@@ -56,6 +56,11 @@ namespace HyperSync.Forms.Primary
         private readonly string _systemsFile;
         private readonly List<string> _mediaToSync;
         private int _totalDownloads;
+        private bool _fileCopyMode;
+        private readonly string _xORKey = string.Empty;
+        private const string PRIVATEKEY = "YOUR_SALT_HERE";
+        private const string YesNoButton = "Yes / No";
+        private const string CloseButton = "Close";
 
         #endregion
 
@@ -158,11 +163,11 @@ namespace HyperSync.Forms.Primary
             // All per-user files are stored under AppData\HyperSync. This path must match the one
             // LoadSettings uses to seed a missing settings file.
             _settingsFile = Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"HyperSync", @"application.ini");
-            _exclusionFile = Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"HyperSync", @"exclusions.xml");
+            _exclusionFile = Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"HyperSync", @"Exclusion.xml");
             NagScreen = 0;
             _subscribe = new Subscribe();
             _sw = new Stopwatch();
-            _systemsFile = Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"HyperSync", @"systems.ini");
+            _systemsFile = Path.Combine(System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"HyperSync", @"Systems.ini");
             _mediaToSync = new List<string>();
             InitializeComponent();
 
@@ -205,10 +210,10 @@ namespace HyperSync.Forms.Primary
                         {
                             // The first node matching both system and game decides the result;
                             // later duplicates for the same game are never read. A node without a
-                            // system or game attribute throws here, and the outer catch then
+                            // system or name attribute throws here, and the outer catch then
                             // treats the whole file as if no exclusion applied.
                             if (xNode.Attributes != null && (xNode.Attributes["system"].InnerText == system &&
-                                xNode.Attributes["game"].InnerText == game))
+                                xNode.Attributes["name"].InnerText == game))
                             {
                                 try
                                 {
@@ -434,9 +439,9 @@ namespace HyperSync.Forms.Primary
                 // The stored speed must fit the track bar's range, or setting Value throws and the
                 // folder settings below are not loaded.
                 metroTrackBarThrottleSpeed.Value = Convert.ToInt32(iSetting.GetKeyValue("application", "bandwidth_throttle_speed"));
-                metroTextBoxHyperSpinRoot.Text = iSetting.GetKeyValue("hs_folders", "hs_root");
-                metroTextBoxHyperSpinDownload.Text = iSetting.GetKeyValue("hs_folders", "download_folder");
-                metroToggleAlternateVideos.Checked = Convert.ToBoolean(iSetting.GetKeyValue("hs_folders", "alternate_videos"));
+                metroTextBoxHyperSpinRoot.Text = iSetting.GetKeyValue("preferences", "syncallsinglefolder");
+                metroTextBoxHyperSpinDownload.Text = iSetting.GetKeyValue("preferences", "syncallmediafolder");
+                metroToggleAlternateVideos.Checked = Convert.ToBoolean(iSetting.GetKeyValue("preferences", "alternate_videos"));
 
                 _loading = false;
 

@@ -24,7 +24,7 @@ namespace HyperSync.Forms.Primary
 {
     /// <summary>
     /// Per-system media settings form. Each system is a section in Systems.ini named after it.
-    /// Per-game media exclusions live in Exclusion.xml, and settings.ini supplies the HyperSpin
+    /// Per-game media exclusions live in Exclusion.xml, and application.ini supplies the HyperSpin
     /// directory and account.
     /// </summary>
     public class MediaInformation : MetroForm
@@ -66,7 +66,7 @@ namespace HyperSync.Forms.Primary
             LoadingGame = false;
             _settingsFile = Path.Combine(
                 Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-                "HyperSync", "settings.ini");
+                "HyperSync", "application.ini");
             _systemsFile = Path.Combine(
                 Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
                 "HyperSync", "Systems.ini");
@@ -529,7 +529,7 @@ namespace HyperSync.Forms.Primary
             }
             var iniFile2 = new IniFile();
             iniFile2.Load(_settingsFile);
-            var hsPath = iniFile2.GetKeyValue("Application", "HyperSpin_Directory");
+            var hsPath = iniFile2.GetKeyValue("preferences", "syncallsinglefolder");
             if (!File.Exists(_systemsFile))
             {
                 return;
@@ -543,7 +543,7 @@ namespace HyperSync.Forms.Primary
                     continue;
                 }
                 // The database path is
-                // <HyperSpin_Directory>/Databases/<linkedName>/<linkedName>.xml. A linkedName of
+                // <syncallsinglefolder>/Databases/<linkedName>/<linkedName>.xml. A linkedName of
                 // "MAME" reads Databases/MAME/MAME.xml.
                 if (!File.Exists(hsPath + "/Databases/" + section.GetKey("linkedName").Value + "/" +
                                  section.GetKey("linkedName").Value + ".xml"))
@@ -582,7 +582,7 @@ namespace HyperSync.Forms.Primary
             if (File.Exists(_settingsFile))
             {
                 iniFile.Load(_settingsFile);
-                var hsPath = iniFile.GetKeyValue("Application", "HyperSpin_Directory");
+                var hsPath = iniFile.GetKeyValue("preferences", "syncallsinglefolder");
                 if (File.Exists(hsPath + "/Settings/Main Menu - Submenu Menus.xml"))
                 {
                     var doc = new XmlDocument();
@@ -945,12 +945,12 @@ namespace HyperSync.Forms.Primary
         {
             var iniFile = new IniFile();
             iniFile.Load(_settingsFile);
-            if (iniFile.GetKeyValue("Account", "Username") == "")
+            if (iniFile.GetKeyValue("settings", "EmuMoviesUser") == "")
                 return;
             SiAuto.Main.LogMessage("Searching for video");
             var d3 = new DownloadServiceAPI();
-            var providerName = iniFile.GetKeyValue("Account", "Username");
-            var password = MainClass.DecryptString(iniFile.GetKeyValue("Account", "Password"), "ENCRYPTION_PASSPHRASE_PLACEHOLDER");
+            var providerName = iniFile.GetKeyValue("settings", "EmuMoviesUser");
+            var password = MainClass.DecryptString(iniFile.GetKeyValue("settings", "EmuMoviesPass"), "YOUR_SALT_HERE");
             var auth = d3.Login(DownloadServiceAPI.Service.ClickToHost, providerName, password);
             if (auth)
             {
@@ -963,14 +963,14 @@ namespace HyperSync.Forms.Primary
                     {
                         continue;
                     }
-                    if (!File.Exists(iniFile.GetKeyValue("Application", "HyperSpin_Directory") + @"\Databases\" + inis.GetKeyValue(section.Name, "linkedName") + @"\" + inis.GetKeyValue(section.Name, "linkedName") + ".xml"))
+                    if (!File.Exists(iniFile.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + inis.GetKeyValue(section.Name, "linkedName") + @"\" + inis.GetKeyValue(section.Name, "linkedName") + ".xml"))
                     {
                         continue;
                     }
                     try
                     {
                         var dbDoc = new XmlDocument();
-                        dbDoc.Load(iniFile.GetKeyValue("Application", "HyperSpin_Directory") + @"\Databases\" + inis.GetKeyValue(section.Name, "linkedName") + @"\" + inis.GetKeyValue(section.Name, "linkedName") + ".xml");
+                        dbDoc.Load(iniFile.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + inis.GetKeyValue(section.Name, "linkedName") + @"\" + inis.GetKeyValue(section.Name, "linkedName") + ".xml");
                         var games = dbDoc.SelectNodes("/menu/game");
                         var randomGen = new Random();
                         // Random.Next has an exclusive upper bound, so this picks a 1-based

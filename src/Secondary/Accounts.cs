@@ -23,9 +23,9 @@ namespace HyperSync.Forms.Secondary
         {
             InitializeComponent();
             // Path resolves to the roaming application data folder, for example
-            // C:\Users\name\AppData\Roaming\HyperSync\hyperSync.cfg.
+            // C:\Users\name\AppData\Roaming\HyperSync\application.ini.
             _settingsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
-                "HyperSync", "hyperSync.cfg");
+                "HyperSync", "application.ini");
             _salt = "YOUR_SALT_HERE";
         }
 

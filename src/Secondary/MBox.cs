@@ -30,7 +30,7 @@ namespace HyperSync.Forms.Secondary
             content = "";
             // Settings File
             _settingsFile = Path.Combine(
-                Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "HyperSync", "Settings.ini");
+                Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "HyperSync", "application.ini");
             components = null;
             InitializeComponent();
         }
@@ -77,10 +77,10 @@ namespace HyperSync.Forms.Secondary
 
                 // The stored name must match a MetroColorStyle member or Enum.Parse throws.
                 Style =
-                    (MetroColorStyle) Enum.Parse(typeof (MetroColorStyle), ini.GetKeyValue("Themes", "Style"));
+                    (MetroColorStyle) Enum.Parse(typeof (MetroColorStyle), ini.GetKeyValue("application", "style"));
                 metroStyleManager1.Style = Style;
 
-                if (Convert.ToBoolean(ini.GetKeyValue("Themes", "UseDarkMetroStyle")))
+                if (Convert.ToBoolean(ini.GetKeyValue("application", "dark_mode")))
                 {
                     Theme = MetroThemeStyle.Light;
                     metroStyleManager1.Theme = Theme;
