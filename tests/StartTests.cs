@@ -119,9 +119,13 @@ namespace HyperSync.Tests
         [Fact]
         public void ResolveInFolderKeepsNamesInside()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "media");
-            Assert.Equal(Path.Combine(folder, "a.png"), Ui.Call(new MainWindow(), "ResolveInFolder", folder, "a.png"));
-            Assert.Throws<InvalidOperationException>(() => Ui.Call(new MainWindow(), "ResolveInFolder", folder, @"..\x"));
+            Ui.Test(() =>
+            {
+                var folder = Path.Combine(Path.GetTempPath(), "media");
+                var window = new MainWindow();
+                Assert.Equal(Path.Combine(folder, "a.png"), Ui.Call(window, "ResolveInFolder", folder, "a.png"));
+                Assert.Throws<InvalidOperationException>(() => Ui.Call(window, "ResolveInFolder", folder, @"..\x"));
+            });
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -23,25 +24,33 @@ namespace HyperSync.Tests
             // The program opens es_systems.xml, Databases\MAME.xml, Cache\ and Log\ relative to the working folder.
             Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Ui).Assembly.Location));
             Directory.CreateDirectory("Cache");
+            var thread = new Thread(() =>
+            {
+                foreach (var body in Work.GetConsumingEnumerable()) body();
+            }) {IsBackground = true};
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
         }
 
-        /// <summary>Runs the body on a new STA thread with its own message queue; a fresh settings folder unless keep.</summary>
+        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
+
+        /// <summary>Runs the body on the one UI thread of the tests; a fresh settings folder unless keep.</summary>
         public static void Test(Action body, bool keep = false)
         {
             if (!keep && Directory.Exists(AppData)) Directory.Delete(AppData, true);
             Exception failure = null;
-            var thread = new Thread(() =>
+            var done = new ManualResetEventSlim();
+            Work.Add(() =>
             {
                 try { body(); }
                 catch (Exception ex) { failure = ex; }
                 finally
                 {
                     foreach (var form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                    done.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromMinutes(3)), "test body timed out");
+            Assert.True(done.Wait(TimeSpan.FromMinutes(3)), "test body timed out");
             if (failure != null) throw new Exception(failure.Message, failure);
         }
 
