@@ -22,7 +22,8 @@ namespace HyperSync.Tests
         static Ui()
         {
             // The program opens es_systems.xml, Databases\MAME.xml, Cache\ and Log\ relative to the working folder.
-            Directory.SetCurrentDirectory(Path.GetDirectoryName(typeof(Ui).Assembly.Location));
+            // CodeBase is the build folder; Location is xunit's shadow copy, which lacks the data files.
+            Directory.SetCurrentDirectory(Path.GetDirectoryName(new Uri(typeof(Ui).Assembly.CodeBase).LocalPath));
             Directory.CreateDirectory("Cache");
             var thread = new Thread(() =>
             {
