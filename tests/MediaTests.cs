@@ -49,19 +49,6 @@ namespace HyperSync.Tests
             return window;
         }
 
-        /// <summary>Ui.Test with the working folder where the build put es_systems.xml: xunit's shadow copy
-        /// of the test assembly, where Support.cs points it, has only the assemblies.</summary>
-        private static void Run(Action body)
-        {
-            Ui.Test(() =>
-            {
-                var shadow = Directory.GetCurrentDirectory();
-                Directory.SetCurrentDirectory(Path.GetDirectoryName(new Uri(typeof(MediaInformation).Assembly.CodeBase).LocalPath));
-                try { body(); }
-                finally { Directory.SetCurrentDirectory(shadow); }
-            });
-        }
-
         private static MediaInformation Open(MainWindow window)
         {
             var dialog = new MediaInformation {MainWindow = window, MemberShipType = window.MemberLevel};
@@ -146,7 +133,7 @@ namespace HyperSync.Tests
         [Fact]
         public void OpeningBuildsTilesAndLinksOrShowsWhyNot()
         {
-            Run(() =>
+            Ui.Test(() =>
             {
                 var window = Main(Vectrex);
                 var seen = new List<string>();
@@ -185,7 +172,7 @@ namespace HyperSync.Tests
         [Fact]
         public void TilesLoadTheirChoicesAndChangesAreSaved()
         {
-            Run(() =>
+            Ui.Test(() =>
             {
                 var dialog = Open(Main(Vectrex));
                 ClickTile(dialog, "Vectrex");
@@ -237,7 +224,7 @@ namespace HyperSync.Tests
         [Fact]
         public void PreviewsShowTheServersImageAndTheSoundPlays()
         {
-            Run(() =>
+            Ui.Test(() =>
             {
                 var dialog = Open(Main(Vectrex));
                 ClickTile(dialog, "Vectrex");
@@ -266,7 +253,7 @@ namespace HyperSync.Tests
         [Fact]
         public void VideosPlayPauseGoBackAndTakeTheVolume()
         {
-            Run(() =>
+            Ui.Test(() =>
             {
                 var dialog = Open(Main(Vectrex));
                 ClickTile(dialog, "Vectrex");
@@ -303,7 +290,7 @@ namespace HyperSync.Tests
         [Fact]
         public void GamesShowAndWriteTheirExclusions()
         {
-            Run(() =>
+            Ui.Test(() =>
             {
                 var window = Main(Vectrex);
                 var dialog = Open(window);
@@ -345,7 +332,7 @@ namespace HyperSync.Tests
         [Fact]
         public void UpdateResetAndCloseWithDone()
         {
-            Run(() =>
+            Ui.Test(() =>
             {
                 var window = Main(Vectrex + "[Watara Supervision]\nlinkedName=Watara Supervision\nsyncVideos=true\nisSyncing=true\n");
                 var dialog = new MediaInformation {MainWindow = window, MemberShipType = window.MemberLevel};
