@@ -154,7 +154,7 @@ namespace HyperSync.Tests
         {
             Ui.Test(() =>
             {
-                var window = OpenWithStatusHandles();
+                var window = StartTests.Open();
                 var news = Ui.Get<RichTextBox>(window, "metroTextBox1");
                 news.Text = "";
                 var link = Ui.Get<MetroLink>(window, "metroLink3");
@@ -189,25 +189,6 @@ namespace HyperSync.Tests
                 Assert.Equal("Emumovies not connected.|" + Color.Gray, EmuMoviesLabel(window));
                 Assert.Equal("Not Signed-in", Ui.Get<Label>(window, "metroLabelUsername").Text);
             });
-        }
-
-        /// <summary>
-        /// Shows a MainWindow like StartTests.Open, with the hidden status label and spinner given their
-        /// window handles on the UI thread first. Mono (unlike .NET) answers InvokeRequired false for a
-        /// control without a handle, so the startup worker would create them on its own thread, and the
-        /// UI thread's later Invoke on them (metroLink3_Click's RunSpinner) would never return.
-        /// </summary>
-        private static MainWindow OpenWithStatusHandles()
-        {
-            var window = new MainWindow();
-            window.Load += (s, e) =>
-            {
-                foreach (var name in new[] {"metroProgressSpinner1", "metroLabelStatus"})
-                    Assert.NotEqual(IntPtr.Zero, Ui.Get<Control>(window, name).Handle);
-            };
-            window.Show();
-            Ui.Pump(() => !window.Loading);
-            return window;
         }
 
         /// <summary>Tooltip and colour of the EmuMovies label.</summary>

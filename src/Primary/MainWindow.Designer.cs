@@ -180,7 +180,6 @@ namespace HyperSync.Forms.Primary
             this.metroProgressSpinner1.Name = "metroProgressSpinner1";
             this.metroProgressSpinner1.Size = new System.Drawing.Size(20, 20);
             this.metroProgressSpinner1.TabIndex = 1;
-            this.metroProgressSpinner1.Visible = false;
             // 
             // metroLabelStatus
             // 
@@ -190,7 +189,6 @@ namespace HyperSync.Forms.Primary
             this.metroLabelStatus.Size = new System.Drawing.Size(55, 13);
             this.metroLabelStatus.TabIndex = 2;
             this.metroLabelStatus.Text = "Starting...";
-            this.metroLabelStatus.Visible = false;
             // 
             // labelVersion
             // 
