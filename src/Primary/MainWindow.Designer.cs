@@ -527,7 +527,6 @@ namespace HyperSync.Forms.Primary
             this.totalProgress.Name = "totalProgress";
             this.totalProgress.Size = new System.Drawing.Size(730, 20);
             this.totalProgress.TabIndex = 8;
-            this.totalProgress.Visible = false;
             // 
             // metroTabPage2
             // 
