@@ -105,26 +105,17 @@ namespace HyperSync.Tests
 
         private static string Sys(string system, string key) => Ui.Ini("Systems.ini", system, key);
 
-        /// <summary>Hands every visible form of the kind to act, from a timer, until disposed.</summary>
-        private static IDisposable Watch<T>(Func<T, bool> kind, Action<T> act) where T : Form
-        {
-            var timer = new Timer {Interval = 50};
-            timer.Tick += (s, e) => Application.OpenForms.OfType<T>().Where(f => f.Visible && kind(f)).ToList().ForEach(act);
-            timer.Start();
-            return timer;
-        }
-
         /// <summary>Answers every Windows Forms message box, keeping "caption|text".</summary>
         private static IDisposable AnswerMessages(List<string> seen, DialogResult answer) =>
-            Watch<Form>(f => f.GetType().Name == "MessageBoxForm", box =>
+            Ui.Watch<Form>(box =>
             {
                 seen.Add(box.Text + "|" + Ui.Get<string>(box, "msgbox_text"));
                 box.DialogResult = answer;
-            });
+            }, f => f.GetType().Name == "MessageBoxForm");
 
         /// <summary>Closes every preview, keeping "url|form size|image size".</summary>
         private static IDisposable ClosePreviews(List<string> seen) =>
-            Watch<PreviewMedia>(f => true, preview =>
+            Ui.Watch<PreviewMedia>(preview =>
             {
                 seen.Add($"{preview.DownloadUrl}|{preview.Size}|{Ui.Get<PictureBox>(preview, "pictureBox1").Image?.Size}");
                 preview.Close();

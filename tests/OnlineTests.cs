@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using EncryptStringSample;
 using HyperSync.Forms.Primary;
@@ -57,7 +56,7 @@ namespace HyperSync.Tests
                 var boxes = new List<string>();
                 string buttonAfterWrong = null, buttonAfterLogin = null;
                 using (CloseMessageBoxes(boxes))
-                using (WhenShown<Accounts>(a =>
+                using (Ui.Watch<Accounts>(a =>
                 {
                     Ui.Get<MetroTextBox>(a, "metroTextBoxEMuser").Text = "tester";
                     Ui.Get<MetroTextBox>(a, "metroTextBoxEMpass").Text = "wrong";
@@ -83,7 +82,7 @@ namespace HyperSync.Tests
 
                 // Opened again, the dialog signs in from the stored keys; Logout clears them.
                 string buttonOnOpen = null;
-                using (WhenShown<Accounts>(a =>
+                using (Ui.Watch<Accounts>(a =>
                 {
                     buttonOnOpen = Ui.Get<MetroButton>(a, "metroButtonLEM").Text;
                     Ui.Click(a, "metroButtonLEM");
@@ -132,7 +131,7 @@ namespace HyperSync.Tests
                 var boxes = new List<string>();
                 var before = Reports().Count;
                 using (Ui.AnswerBoxes(boxes))
-                using (WhenShown<TechSupport>(t =>
+                using (Ui.Watch<TechSupport>(t =>
                 {
                     Ui.Get<TextBox>(t, "textBoxProblem").Text = "Videos do not download.";
                     Ui.Click(t, "metroButtonSend");
@@ -161,7 +160,7 @@ namespace HyperSync.Tests
 
                 // Dark theme: the accounts dialog comes first, and Cancel runs nothing.
                 Settings("tester", "secret", "", "[Hyper-Sync]\nTheme=dark\n");
-                using (WhenShown<Accounts>(a => Ui.Click(a, "metroButtonClose")))
+                using (Ui.Watch<Accounts>(a => Ui.Click(a, "metroButtonClose")))
                     Ui.Click(window, "metroLink3");
                 Assert.Equal("", news.Text);
                 Assert.False(Ui.Get<bool>(window, "_emumovies"));
@@ -240,35 +239,12 @@ namespace HyperSync.Tests
             return log.ToString();
         }
 
-        /// <summary>Runs act once on the first shown form of type T (a modal dialog opened by a click).</summary>
-        private static IDisposable WhenShown<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer {Interval = 100};
-            timer.Tick += (s, e) =>
-            {
-                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form == null) return;
-                timer.Stop();
-                act(form);
-            };
-            timer.Start();
-            return timer;
-        }
-
         /// <summary>Closes every plain MessageBox (Mono's MessageBoxForm), keeping its text.</summary>
-        private static IDisposable CloseMessageBoxes(List<string> seen)
-        {
-            var timer = new Timer {Interval = 100};
-            timer.Tick += (s, e) =>
+        private static IDisposable CloseMessageBoxes(List<string> seen) =>
+            Ui.Watch<Form>(box =>
             {
-                foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    seen.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box));
-                    box.DialogResult = DialogResult.OK;
-                }
-            };
-            timer.Start();
-            return timer;
-        }
+                seen.Add(Ui.Get<string>(box, "msgbox_text"));
+                box.DialogResult = DialogResult.OK;
+            }, f => f.GetType().Name == "MessageBoxForm");
     }
 }

@@ -87,19 +87,14 @@ namespace HyperSync.Tests
                 Assert.False(Ui.Get<bool>(window, "_emumovies"));
 
                 // The user fills in the Accounts dialog opened from the accounts tile, logs in and presses OK.
-                var fill = new Timer {Interval = 100};
-                fill.Tick += (s, e) =>
+                using (Ui.Watch<Accounts>(accounts =>
                 {
-                    var accounts = Application.OpenForms.OfType<Accounts>().FirstOrDefault(f => f.Visible);
-                    if (accounts == null) return;
-                    fill.Stop();
                     Ui.Get<MetroTextBox>(accounts, "metroTextBoxEMuser").Text = "tester";
                     Ui.Get<MetroTextBox>(accounts, "metroTextBoxEMpass").Text = "secret";
                     Ui.Click(accounts, "metroButtonLEM");
                     Ui.Click(accounts, "metroButton1");
-                };
-                fill.Start();
-                Ui.Click(window, "metroTile1");
+                }))
+                    Ui.Click(window, "metroTile1");
                 Assert.Equal("tester", Ui.Ini("application.ini", "settings", "EmuMoviesUser"));
                 Assert.True(Ui.Get<bool>(window, "_emumovies"));
                 Assert.NotEqual(Color.Gray, Ui.Get<Label>(window, "labelEM").ForeColor);
@@ -134,22 +129,17 @@ namespace HyperSync.Tests
                 SetIni("application", "dark_mode", "True");
                 var window = StartTests.Open();
                 var seen = new List<string>();
-                var look = new Timer {Interval = 100};
-                look.Tick += (s, e) =>
+                var look = Ui.Watch<MBox>(box =>
                 {
-                    foreach (var box in Application.OpenForms.OfType<MBox>().Where(b => b.Visible).ToList())
-                    {
-                        seen.Add(box.Style + "|" + box.Theme);
-                        box.DialogResult = DialogResult.Yes;
-                    }
-                };
-                look.Start();
+                    seen.Add(box.Style + "|" + box.Theme);
+                    box.DialogResult = DialogResult.Yes;
+                });
                 Assert.Equal(DialogResult.Yes, window.ShowBox("OK", "", "", "Title", "Text"));
                 SetIni("application", "dark_mode", "False");
                 window.ShowBox("OK", "", "", "Title", "Text");
                 File.Delete(Path.Combine(Ui.AppData, "application.ini"));
                 window.ShowBox("OK", "", "", "Title", "Text");
-                look.Stop();
+                look.Dispose();
 
                 // The box shows the theme the main window takes from the same value; without the file the defaults stay.
                 var dark = window.Theme == MetroFramework.MetroThemeStyle.Light ? "Dark" : "Light";

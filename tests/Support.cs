@@ -92,21 +92,29 @@ namespace HyperSync.Tests
         /// <summary>Clicks the named control the way a user would.</summary>
         public static void Click(object form, string control) => Call(Get<Control>(form, control), "OnClick", EventArgs.Empty);
 
-        /// <summary>Closes every message box that opens with the given answer, keeping title and text.</summary>
-        public static IDisposable AnswerBoxes(List<string> seen, DialogResult answer = DialogResult.Yes)
+        /// <summary>Acts once on each visible form of type T (that which accepts), from a timer on the UI thread.</summary>
+        public static IDisposable Watch<T>(Action<T> act, Func<T, bool> which = null) where T : Form
         {
+            var handled = new HashSet<Form>();
             var timer = new System.Windows.Forms.Timer {Interval = 100};
             timer.Tick += (s, e) =>
             {
-                foreach (var box in Application.OpenForms.OfType<MBox>().Where(b => b.Visible).ToList())
-                {
-                    lock (seen) seen.Add(box.title + "|" + box.content);
-                    box.DialogResult = answer;
-                }
+                List<T> forms;
+                try { forms = Application.OpenForms.OfType<T>().ToList(); }
+                catch (InvalidOperationException) { return; } // a worker opened a form meanwhile; next tick
+                foreach (var form in forms.Where(f => f.Visible && (which == null || which(f)) && handled.Add(f))) act(form);
             };
             timer.Start();
             return timer;
         }
+
+        /// <summary>Closes every message box that opens with the given answer, keeping title and text.</summary>
+        public static IDisposable AnswerBoxes(List<string> seen, DialogResult answer = DialogResult.Yes) =>
+            Watch<MBox>(box =>
+            {
+                seen.Add(box.title + "|" + box.content);
+                box.DialogResult = answer;
+            });
 
         public static string Ini(string file, string section, string key)
         {

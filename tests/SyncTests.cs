@@ -101,26 +101,6 @@ namespace HyperSync.Tests
             if (failure != null) throw new Exception("during the run: " + failure.Message, failure);
         }
 
-        /// <summary>Like Ui.AnswerBoxes, but counts each box once: the worker's boxes close on its own thread, a little later.</summary>
-        private static IDisposable Answer(List<string> seen)
-        {
-            var answered = new HashSet<MBox>();
-            var timer = new Timer {Interval = 100};
-            timer.Tick += (s, e) =>
-            {
-                List<MBox> boxes;
-                try { boxes = Application.OpenForms.OfType<MBox>().ToList(); }
-                catch (InvalidOperationException) { return; } // the worker opened a form meanwhile; next tick
-                foreach (var box in boxes.Where(b => b.Visible && answered.Add(b)))
-                {
-                    seen.Add(box.title + "|" + box.content);
-                    box.DialogResult = DialogResult.Yes;
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         /// <summary>
         /// Runs the sync and counts the Mono timer races in it (README, host gaps): the download's
         /// completion stops timerDownload from another thread while the worker's pump walks its
@@ -154,7 +134,7 @@ namespace HyperSync.Tests
                 var window = Prepare();
                 Ui.Set(window, "_hyperbase", false);
                 var boxes = new List<string>();
-                using (Answer(boxes))
+                using (Ui.AnswerBoxes(boxes))
                     Sync(window);
                 Assert.Single(boxes);
                 Assert.False(Directory.Exists(Media));
@@ -267,7 +247,7 @@ namespace HyperSync.Tests
             {
                 var window = Prepare(database: null);
                 var boxes = new List<string>();
-                using (Answer(boxes))
+                using (Ui.AnswerBoxes(boxes))
                     Sync(window);
                 Assert.Equal(Enumerable.Repeat("Close|База данных режима не найдена.", 5), boxes);
                 Assert.Equal(Kinds.Keys.Where(f => !NeedDatabase.Any(f.StartsWith)), Landed());
@@ -276,7 +256,7 @@ namespace HyperSync.Tests
                 var saved = Path.Combine(Application.StartupPath, "Base", Sys + ".xml");
                 if (File.Exists(saved)) File.Delete(saved);
                 boxes.Clear();
-                using (Answer(boxes))
+                using (Ui.AnswerBoxes(boxes))
                     Sync(window);
                 Assert.Equal(new[] {"Yes / No|База данных режима: " + Sys + " повреждена."}, boxes);
                 Assert.Equal("<menu><game name=\"Pitfall\"", File.ReadAllText(saved));
