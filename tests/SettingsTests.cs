@@ -142,8 +142,9 @@ namespace HyperSync.Tests
                 look.Dispose();
 
                 // The box shows the theme the main window takes from the same value; without the file the defaults stay.
-                var dark = window.Theme == MetroFramework.MetroThemeStyle.Light ? "Dark" : "Light";
-                Assert.Equal(new[] {"Orange|" + window.Theme, "Orange|" + dark, "Blue|Light"}, seen);
+                Assert.Equal(MetroFramework.MetroThemeStyle.Dark, window.Theme);
+                Assert.False(Ui.Get<MetroToggle>(window, "metroToggle4").Checked);
+                Assert.Equal(new[] {"Orange|Dark", "Orange|Light", "Blue|Light"}, seen);
             });
         }
 

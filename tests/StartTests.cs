@@ -56,6 +56,14 @@ namespace HyperSync.Tests
 
                 var again = Open();
                 Assert.True(Ui.Get<MetroToggle>(again, "metroToggleAdaptivePush").Checked);
+
+                // A style name the start cannot read leaves the rest unloaded, but later changes are still saved.
+                var ini = new IniFile();
+                ini.Load(Path.Combine(Ui.AppData, "application.ini"));
+                ini.SetKeyValue("application", "style", "Unknown");
+                ini.Save(Path.Combine(Ui.AppData, "application.ini"));
+                Ui.Get<MetroToggle>(Open(), "metroToggleErrorSubmission").Checked = true;
+                Assert.Equal("True", Ui.Ini("application.ini", "application", "auto_error_submit"));
             });
         }
 

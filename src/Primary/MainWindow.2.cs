@@ -556,9 +556,9 @@ namespace HyperSync.Forms.Primary
                 ProcessError(SerialKey.decrypt("b7Iok/m1SKwSI++++IyCGm68Bnb4WpP4ScQCcZOIGE4HMcxEWzelh5PCxrqb3F8U", _xORKey), ex);
             }
 
-            // Outside the try, so the choice is saved even if applying the theme threw. It is
-            // stored as "True" or "False".
-            SaveSettings(SerialKey.decrypt("+x9INVLJ/4bN593tSkuaWg==", _xORKey), SerialKey.decrypt("qN2mgvrKOU45GpjISZt//g==", _xORKey), metroToggle4.Checked.ToString());
+            // Outside the try, so the choice is saved even if applying the theme threw. The dark
+            // flag is stored as "True" (toggle off) or "False" (toggle on).
+            SaveSettings(SerialKey.decrypt("+x9INVLJ/4bN593tSkuaWg==", _xORKey), SerialKey.decrypt("qN2mgvrKOU45GpjISZt//g==", _xORKey), (!metroToggle4.Checked).ToString());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -631,6 +631,7 @@ namespace HyperSync.Forms.Primary
                 
                 var mediaInfo = new MediaInformation {MainWindow = this, MemberShipType = MemberLevel};
                 var dialogResult = mediaInfo.ShowDialog();
+                mediaInfo.Dispose();
                 
                 StatusVisible(false);
                 StatusText("");

@@ -365,6 +365,7 @@ namespace HyperSync.Forms.Primary
                 SiAuto.Main.LogError(Strings.ERROR_SOMETHING_WENT_WRON);
                 ShowBox(Resources.error, "", "", Strings.THE_SETTINGS_FILE_WAS_NOT_, Strings.ERROR);
                 Application.Exit();
+                return;
             }
 
             iniFile.Load(_settingsFile);

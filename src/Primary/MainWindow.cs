@@ -391,6 +391,7 @@ namespace HyperSync.Forms.Primary
                         ShowBox("Exit", "", "", "Fatal Error", "Error: Cannot set user settings. Restart as Administrator.");
                         SiAuto.Main.LogMessage("Exiting.");
                         Application.Exit();
+                        return;
                     }
                 }
 
@@ -420,15 +421,15 @@ namespace HyperSync.Forms.Primary
 
                 if (Convert.ToBoolean(iSetting.GetKeyValue("application", "dark_mode")))
                 {
-                    Theme = MetroThemeStyle.Light;
-                    metroStyleManager.Theme = Theme;
-                    metroToggle4.Checked = true;
-                }
-                else
-                {
                     Theme = MetroThemeStyle.Dark;
                     metroStyleManager.Theme = Theme;
                     metroToggle4.Checked = false;
+                }
+                else
+                {
+                    Theme = MetroThemeStyle.Light;
+                    metroStyleManager.Theme = Theme;
+                    metroToggle4.Checked = true;
                 }
 
                 SiAuto.Main.LogMessage("Style Loaded");
@@ -449,6 +450,7 @@ namespace HyperSync.Forms.Primary
             catch (Exception ex)
             {
                 ProcessError("Error loading settings.", ex);
+                _loading = false;
             }
 
             #endregion
@@ -542,6 +544,7 @@ namespace HyperSync.Forms.Primary
                     SiAuto.Main.LogError($"Unable To Create Apps Folder. Fatal! - {ex.Message}");
                     ShowBox("Retry", "", "", "Fatal Error", "Unable To Create Apps Folder. HyperSync cannot continue. Restart as Administrator and try again.");
                     Application.Exit();
+                    return;
                 }
             }
 

@@ -82,12 +82,12 @@ namespace HyperSync.Forms.Secondary
 
                 if (Convert.ToBoolean(ini.GetKeyValue("application", "dark_mode")))
                 {
-                    Theme = MetroThemeStyle.Light;
+                    Theme = MetroThemeStyle.Dark;
                     metroStyleManager1.Theme = Theme;
                 }
                 else
                 {
-                    Theme = MetroThemeStyle.Dark;
+                    Theme = MetroThemeStyle.Light;
                     metroStyleManager1.Theme = Theme;
                 }
             }
