@@ -1,8 +1,10 @@
 // Stand-in for System.Speech (not in Mono): Speak returns at once without speaking.
 namespace System.Speech.Synthesis
 {
-    public class SpeechSynthesizer
+    public class SpeechSynthesizer : IDisposable
     {
         public void Speak(string textToSpeak) { }
+
+        public void Dispose() { }
     }
 }

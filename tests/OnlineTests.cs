@@ -228,7 +228,7 @@ namespace HyperSync.Tests
         }
 
         /// <summary>Runs the body while the program's log lines (standard error) are kept.</summary>
-        private static string Capture(Action body)
+        internal static string Capture(Action body)
         {
             var old = Console.Error;
             var log = new StringWriter();

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Windows.Forms;
 using EncryptStringSample;
 using HyperSync.Forms.Primary;
@@ -204,6 +205,36 @@ namespace HyperSync.Tests
         }
 
         [Fact]
+        public void SingleRomFolderModeTakesVideosToTheDatabaseMediaFolderOnly()
+        {
+            Ui.Test(() =>
+            {
+                var window = Prepare();
+                var settings = new IniFile();
+                settings.Load(Path.Combine(Ui.AppData, "application.ini"));
+                settings.SetKeyValue("preferences", "UseSyncAllSingleRomFolder", "True");
+                settings.Save(Path.Combine(Ui.AppData, "application.ini"));
+                var worker = Ui.Get<System.ComponentModel.BackgroundWorker>(window, "backgroundWorkerRunSync");
+                Ui.Get<List<string>>(window, "_mediaToSync").Add("video");
+                var before = LogLines().Count;
+
+                // Without the system's database ini the videos have no folder, and none comes down.
+                worker.RunWorkerAsync(Sys);
+                Ui.Pump(() => !worker.IsBusy);
+                Assert.Equal(before, LogLines().Count);
+
+                var videos = Directory.CreateDirectory(Path.Combine(Root, "Videos")).FullName;
+                var ini = Path.Combine(Root, "HyperSpin", "Database", Sys + ".ini");
+                Directory.CreateDirectory(Path.GetDirectoryName(ini));
+                File.WriteAllText(ini, "[Global]\nMediaFolder=" + videos + "\n");
+                worker.RunWorkerAsync(Sys);
+                Ui.Pump(() => !worker.IsBusy);
+                Assert.True(File.Exists(Path.Combine(videos, "Pitfall.mp4")));
+                Assert.Empty(Landed());
+            });
+        }
+
+        [Fact]
         public void PauseHoldsTheRunBeginSyncStopsItAndClosingAsksItToStop()
         {
             Ui.Test(() =>
@@ -262,6 +293,18 @@ namespace HyperSync.Tests
                 Assert.Equal("<menu><game name=\"Pitfall\"", File.ReadAllText(saved));
                 Assert.Equal(File.ReadAllText(Path.Combine(Data, "updates.example", "Site", "API", "Base", Sys + ".xml")), File.ReadAllText(Database));
                 Assert.Equal(Kinds.Count, Landed().Count);
+
+                // Without the service the restore fails, and the broken database is not taken for a good one.
+                File.WriteAllText(Database, "<menu");
+                var proxy = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+                try
+                {
+                    using (Ui.AnswerBoxes(boxes))
+                        Assert.False(window.GoodDatabase(Sys, Sys));
+                }
+                finally { WebRequest.DefaultWebProxy = proxy; }
+                Assert.Equal("<menu", File.ReadAllText(Database));
             });
         }
 
@@ -297,12 +340,37 @@ namespace HyperSync.Tests
                     Assert.True(busyAt119);
                     Assert.False(runningAfter120);
                     Assert.False(Ui.Get<WebClient>(window, "_client").IsBusy);
-                    Assert.Equal(before + 1, LogLines().Count);
+                    Assert.Equal(before, LogLines().Count);
                 }
                 finally
                 {
                     listener.Stop();
                 }
+
+                // A server that sends no length: the file comes down and is logged, with no error on the way.
+                var plain = new TcpListener(IPAddress.Loopback, 0);
+                plain.Start();
+                var server = new System.Threading.Thread(() =>
+                {
+                    using (var client = plain.AcceptTcpClient())
+                    using (var stream = client.GetStream())
+                    {
+                        var reader = new StreamReader(stream);
+                        while (reader.ReadLine() != "") { }
+                        var head = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\n");
+                        stream.Write(head, 0, head.Length);
+                        stream.Write(new byte[65536], 0, 65536);
+                    }
+                });
+                server.Start();
+                var file = Path.Combine(Root, "plain.png");
+                var count = LogLines().Count;
+                var output = OnlineTests.Capture(() => Ui.Call(window, "DownloadFile", "http://127.0.0.1:" + ((IPEndPoint) plain.LocalEndpoint).Port + "/plain.png", file, Sys, "wheel", "plain.png"));
+                server.Join();
+                plain.Stop();
+                Assert.Equal(65536, new FileInfo(file).Length);
+                Assert.Equal(count + 1, LogLines().Count);
+                Assert.DoesNotContain("Error Processing", output);
             });
         }
     }

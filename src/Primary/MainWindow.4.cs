@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Net;
@@ -54,8 +55,8 @@ namespace HyperSync.Forms.Primary
                 var value1 = double.Parse(e.BytesReceived.ToString(CultureInfo.InvariantCulture));
                 var value2 = double.Parse(e.TotalBytesToReceive.ToString(CultureInfo.InvariantCulture));
                 // 512000 of 2048000 bytes gives 25.0, and truncation gives 25. When the total size
-                // is unknown, WebClient reports it as -1 and the result is negative.
-                double percentage = value1 / value2 * 100;
+                // is unknown, WebClient reports it as -1, and the bar stays at 0.
+                double percentage = value2 > 0 ? value1 / value2 * 100 : 0;
                 // progressFile.Value must stay within the bar's range; a value outside it throws
                 // inside UpdateDownloadProgress and is passed to ProcessError.
                 UpdateDownloadProgress(int.Parse(Math.Truncate(percentage).ToString(CultureInfo.InvariantCulture)));
@@ -100,6 +101,8 @@ namespace HyperSync.Forms.Primary
             _client = new WebClient();
             _client.DownloadFileCompleted += ClientDownloadFileCompleted;
             _client.DownloadProgressChanged += ClientDownloadProgressChanged;
+            AsyncCompletedEventArgs result = null;
+            _client.DownloadFileCompleted += (s, e) => result = e;
             // A path longer than 240 characters is near the 260-character MAX_PATH limit of .NET
             // Framework file APIs; it is only shown, and the download still goes ahead.
             if (path.Length > 240)
@@ -108,19 +111,21 @@ namespace HyperSync.Forms.Primary
             }
             _client.DownloadFileAsync(new Uri(url), path);
 
-            // Pumps messages until the async download ends, so the method returns only after the
-            // file is finished or has failed. If this runs on the UI thread, the progress and
-            // completion events are delivered through this loop, and the form stays responsive in
-            // the meantime.
+            // Pumps messages until the async download ends and its completion has been handled, so
+            // the method returns only after the file is finished or has failed. If this runs on
+            // the UI thread, the progress and completion events are delivered through this loop,
+            // and the form stays responsive in the meantime.
             do
             {
                 Application.DoEvents();
-            } while (_client.IsBusy);
+            } while (_client.IsBusy || result == null);
 
             var request = WebRequest.Create(url);
             request.Method = "HEAD";
 
-            UpdateLog(system, media, file);
+            // Only a file that came down is logged; a failed or cancelled download is not.
+            if (result.Error == null && !result.Cancelled)
+                UpdateLog(system, media, file);
         }
 
         #endregion
@@ -323,9 +328,9 @@ namespace HyperSync.Forms.Primary
         }
 
         /// <summary>
-        /// Returns true when the local XML parses, or when the user agrees to a restore; a restore
-        /// counts as success once DownloadDatabase returns, since that method handles its own
-        /// errors. A missing file only shows a message and returns false.
+        /// Returns true when the local XML parses, or when the user agrees to a restore and
+        /// DownloadDatabase brings the file down. A missing file only shows a message and returns
+        /// false.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GoodDatabase(string system, string falseName)
@@ -353,8 +358,7 @@ namespace HyperSync.Forms.Primary
                     if (rs == DialogResult.Yes)
                     {
                         SiAuto.Main.LogMessage(@"Выбрано восстановить базу данных.");
-                        DownloadDatabase(system, falseName);
-                        return true;
+                        return DownloadDatabase(system, falseName);
                     }
                     SiAuto.Main.LogWarning(@"Выбрано не восстанавливать базу данных.");
                 }
@@ -368,20 +372,20 @@ namespace HyperSync.Forms.Primary
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void DownloadDatabase(string system, string falseName)
+        public bool DownloadDatabase(string system, string falseName)
         {
             try
             {
                 // Returns without any server request when falseName is "Режим" or empty.
                 if (falseName == @"Режим" || falseName == "")
-                    return;
+                    return false;
                 SiAuto.Main.LogMessage(@"Получаю ссылку на базу данных режима: " + system + @".");
                 var iniEditor = new IniFile();
                 if (!File.Exists(_systemsFile))
                 {
                     SiAuto.Main.LogError(@"Не найден файл списка режимов.");
                     ShowBox("Не найдена локальная база данных.", "", "", CloseButton, @"База данных режима не найдена.");
-                    return;
+                    return false;
                 }
                 iniEditor.Load(_settingsFile);
 
@@ -400,7 +404,7 @@ namespace HyperSync.Forms.Primary
                         {
                             ProcessError("Ошибка программы.", ex);
                             ShowBox("Не найдена локальная база данных.", "", "", CloseButton, @"База данных режима не найдена.");
-                            return;
+                            return false;
                         }
                     }
 
@@ -441,6 +445,9 @@ namespace HyperSync.Forms.Primary
                             downloadFile = node.Attributes["File"].InnerText;
                         }
                     }
+                // Without a matching entry there is no file to fetch, and the local database stays.
+                if (downloadFile == string.Empty)
+                    return false;
                 try
                 {
                     // The folder is created before DownloadFile, which needs the target directory
@@ -453,7 +460,7 @@ namespace HyperSync.Forms.Primary
                 catch (Exception ex)
                 {
                     ProcessError("Ошибка программы.", ex);
-                    return;
+                    return false;
                 }
                 try
                 {
@@ -465,17 +472,19 @@ namespace HyperSync.Forms.Primary
                 catch (Exception ex)
                 {
                     ProcessError(@"Не удалось скачать базу данных. Проверьте подключение к интернету и повторите попытку.", ex);
+                    return false;
                 }
                 SiAuto.Main.LogMessage(string.Format(@"База данных режима {0} успешно загружена.", (iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml")));
                 // Speak is synchronous, so the call returns only after the phrase has been spoken.
-                var player = new SpeechSynthesizer();
-                player.Speak(@"Загружена база данных режима " + system);
-
+                using (var player = new SpeechSynthesizer())
+                    player.Speak(@"Загружена база данных режима " + system);
+                return true;
             }
             catch (Exception ex)
             {
                 ProcessError("Ошибка программы.", ex);
             }
+            return false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

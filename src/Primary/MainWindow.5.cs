@@ -254,8 +254,7 @@ namespace HyperSync.Forms.Primary
                         UpdateAction("Checking videos.");
 
                         // In single-ROM-folder mode the target comes from the system's database
-                        // ini. If that ini is absent, the path stays empty and the folder creation
-                        // below is skipped.
+                        // ini. If that ini is absent, videos are skipped for this system.
                         if (Convert.ToBoolean(settings.GetKeyValue("preferences", "UseSyncAllSingleRomFolder")))
                         {
                             if (File.Exists(Path.Combine(settings.GetKeyValue("preferences", "syncallsinglefolder"), "Database", rootFolder + ".ini")))
@@ -275,6 +274,8 @@ namespace HyperSync.Forms.Primary
                                     continue;
                                 }
                             }
+                            else
+                                continue;
                         }
                         else
                         {

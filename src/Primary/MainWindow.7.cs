@@ -108,7 +108,8 @@ namespace HyperSync.Forms.Primary
                     {
                         using (Stream stream = response.GetResponseStream())
                         {
-                            if (stream != null) metroTile5.Image = Image.FromStream(stream);
+                            // A copy, because an image read from a stream needs that stream open.
+                            if (stream != null) metroTile5.Image = new Bitmap(Image.FromStream(stream));
                             // This message is logged even when the stream was null and no image
                             // was set.
                             Gurock.SmartInspect.SiAuto.Main.LogMessage(SkodpcksdP2394ffcasldfjkJKJASDifj.tab175);

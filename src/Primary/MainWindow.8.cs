@@ -80,7 +80,7 @@ namespace HyperSync.Forms.Primary
         {
             if (this.labelCurrentFile.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(() => this.labelCurrentFile.Text = value));
+                this.Invoke(new MethodInvoker(() => SetCurrentFileState(value)));
             }
             else
             {
@@ -103,7 +103,7 @@ namespace HyperSync.Forms.Primary
         {
             if (this.labelCurrentSystem.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(() => this.labelCurrentSystem.Text = value));
+                this.Invoke(new MethodInvoker(() => SetCurrentSystemState(value)));
             }
             else
             {
