@@ -146,8 +146,7 @@ namespace HyperSync.Tests
                     dialog = Open(window);
                     Assert.Contains(seen, m => m.Contains("Can not find \"Main Menu - Submenu Menus.xml\""));
                     Assert.Equal(new[] {"(None)"}, Box(dialog, "boxLinked").Items.Cast<string>());
-                    dialog.ForceClose = true;
-                    dialog.Close();
+                    Ui.Pump(() => dialog.IsDisposed || !dialog.Visible, 5000);
 
                     seen.Clear();
                     var proxy = WebRequest.DefaultWebProxy;
@@ -201,14 +200,32 @@ namespace HyperSync.Tests
                 Assert.Null(Sys("Watara Supervision", "boxes"));
                 Assert.Equal("Vectrex", dialog.WorkingSystem);
                 Assert.Equal(MetroColorStyle.Silver, Tile(dialog, "Watara Supervision").Style);
+                Toggle(dialog, "metroToggleSyncIntros").Checked = true;
+                Assert.Equal("True", Sys("Vectrex", "syncIntros"));
 
+                Directory.CreateDirectory(Path.GetDirectoryName(Db("Watara Supervision")));
+                File.WriteAllText(Db("Watara Supervision"), Menu("Crystball"));
                 using (AnswerMessages(seen, DialogResult.Yes)) ClickTile(dialog, "Watara Supervision");
+                Assert.Equal(new[] {"Crystball"}, Ui.Get<ListBox>(dialog, "listBox1").Items.Cast<string>());
                 Assert.Equal("Watara Supervision", dialog.WorkingSystem);
                 Assert.Equal(dialog.Style, Tile(dialog, "Watara Supervision").Style);
                 Assert.Equal(new[] {"(None)", "Crystball.png"}, Box(dialog, "boxCartArt").Items.Cast<string>());
                 Assert.Equal(new[] {"(None)", "(None)", "true", "Primary", "Secondary", "true", "true", "Watara Supervision"},
                              new[] {"boxes", "sounds", "isSyncing", "boxesFolder", "cartsFolder", "syncVideos", "syncIntros", "linkedName"}.Select(k => Sys("Watara Supervision", k)));
                 Assert.Equal("Watara Supervision", Box(dialog, "boxLinked").Text);
+
+                // Without the service a click says so, and the choices are still saved.
+                var proxy = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+                try
+                {
+                    using (AnswerMessages(seen, DialogResult.OK)) ClickTile(dialog, "Vectrex");
+                }
+                finally { WebRequest.DefaultWebProxy = proxy; }
+                Assert.Equal("|There was an error connecting to Nexus.", seen.Last());
+                Toggle(dialog, "metroToggleSyncIntros").Checked = true;
+                Toggle(dialog, "metroToggleSyncIntros").Checked = false;
+                Assert.Equal("False", Sys("Vectrex", "syncIntros"));
             });
         }
 
@@ -256,7 +273,8 @@ namespace HyperSync.Tests
                 Assert.Equal("", player.URL);
 
                 SaveAccount("tester", "secret");
-                // With three games the pick is always the first one.
+                // With one game the pick is always that one.
+                File.WriteAllText(Db("Vectrex"), Menu("Mine Storm"));
                 Ui.Click(dialog, "pictureBoxPlayPause");
                 Assert.Equal(videos + "Mine%20Storm.mp4", player.URL);
                 Assert.Equal(WMPPlayState.wmppsPlaying, player.playState);
@@ -266,7 +284,7 @@ namespace HyperSync.Tests
                 Assert.Equal(WMPPlayState.wmppsPlaying, player.playState);
                 Assert.Equal(videos + "Mine%20Storm.mp4", player.URL);
 
-                File.WriteAllText(Db("Vectrex"), Menu("Spike", "Mine Storm", "Berzerk"));
+                File.WriteAllText(Db("Vectrex"), Menu("Spike"));
                 Ui.Click(dialog, "pictureBoxNext");
                 Assert.Equal(videos + "Spike.mp4", player.URL);
                 Ui.Click(dialog, "pictureBoxPrevious");

@@ -299,9 +299,19 @@ namespace HyperSync.Forms.Primary
         private void LoadSystemMedia(string system)
         {
             Loading = true;
-            var webClient2 = new WebClient();
-            var systemResult = webClient2.DownloadString("https://nexus-mm.github.io/all-files/" + ApiKey + "/" + system);
-            var obj = JsonConvert.DeserializeObject<SystemMedia>(systemResult);
+            SystemMedia obj;
+            try
+            {
+                var webClient2 = new WebClient();
+                var systemResult = webClient2.DownloadString("https://nexus-mm.github.io/all-files/" + ApiKey + "/" + system);
+                obj = JsonConvert.DeserializeObject<SystemMedia>(systemResult);
+            }
+            catch (Exception ex)
+            {
+                ProcessError("LoadSystemMedia", ex);
+                MessageBox.Show("There was an error connecting to Nexus.");
+                return;
+            }
             boxMenuThemes.Items.Clear();
             boxMenuWheels.Items.Clear();
             boxBoxArt.Items.Clear();
@@ -464,9 +474,8 @@ namespace HyperSync.Forms.Primary
                     iniFile.SetKeyValue(system, "linkedName", "(None)");
                     boxLinked.Text = "(None)";
                 }
-                // From here boxLinked shows the system name, whichever branch above ran, even when
-                // linkedName was saved as "(None)".
-                boxLinked.Text = system;
+                // From here boxLinked shows the linkedName that was saved.
+                boxLinked.Text = iniFile.GetKeyValue(system, "linkedName");
                 iniFile.Save(_systemsFile);
                 Loading = false;
             }
@@ -526,6 +535,7 @@ namespace HyperSync.Forms.Primary
                     LoadSystemMedia(tile.Text);
                     Loading = false;
                 }
+                Loading = false;
             }
             var iniFile2 = new IniFile();
             iniFile2.Load(_settingsFile);
@@ -534,8 +544,8 @@ namespace HyperSync.Forms.Primary
             {
                 return;
             }
-            // iniFile was read before LoadSystemMedia ran, so a section that call just created is
-            // not in this copy. In that case the game list stays empty for this click.
+            // Read again, so a section that LoadSystemMedia has just written is in this copy.
+            iniFile.Load(_systemsFile);
             foreach (IniFile.IniSection section in iniFile.Sections)
             {
                 if (tile.Text != section.Name)
@@ -603,12 +613,14 @@ namespace HyperSync.Forms.Primary
                 else
                 {
                     MessageBox.Show(@"Can not find ""Main Menu - Submenu Menus.xml"". You may have an incorrect or missing file/directory. Please setup your Nexus Launcher in settings.");
+                    ForceClose = true;
                     Close();
                 }
             }
             else
             {
                 MessageBox.Show(@"Missing Nexus Launcher file. Please put this executable into the directory of your choice.");
+                ForceClose = true;
                 Close();
             }
         }
@@ -974,11 +986,9 @@ namespace HyperSync.Forms.Primary
                         var games = dbDoc.SelectNodes("/menu/game");
                         var randomGen = new Random();
                         // Random.Next has an exclusive upper bound, so this picks a 1-based
-                        // position from 1 to Count-2, matching the 1-based counts below. With 10
-                        // games, positions 1 to 8 can be chosen. With one game or none, the bound
-                        // falls below 1, Next throws ArgumentOutOfRangeException, and the catch
-                        // below logs it.
-                        var selected = randomGen.Next(1, games.Count - 1);
+                        // position from 1 to Count, matching the 1-based counts below. With no
+                        // games it gives 1, and no game matches.
+                        var selected = randomGen.Next(1, games.Count + 1);
                         var counts = 0;
                         foreach (XmlNode game in games)
                         {
