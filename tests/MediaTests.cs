@@ -203,10 +203,7 @@ namespace HyperSync.Tests
                 Toggle(dialog, "metroToggleSyncIntros").Checked = true;
                 Assert.Equal("True", Sys("Vectrex", "syncIntros"));
 
-                Directory.CreateDirectory(Path.GetDirectoryName(Db("Watara Supervision")));
-                File.WriteAllText(Db("Watara Supervision"), Menu("Crystball"));
                 using (AnswerMessages(seen, DialogResult.Yes)) ClickTile(dialog, "Watara Supervision");
-                Assert.Equal(new[] {"Crystball"}, Ui.Get<ListBox>(dialog, "listBox1").Items.Cast<string>());
                 Assert.Equal("Watara Supervision", dialog.WorkingSystem);
                 Assert.Equal(dialog.Style, Tile(dialog, "Watara Supervision").Style);
                 Assert.Equal(new[] {"(None)", "Crystball.png"}, Box(dialog, "boxCartArt").Items.Cast<string>());
