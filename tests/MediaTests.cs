@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using AxWMPLib;
@@ -149,10 +148,7 @@ namespace HyperSync.Tests
                     Ui.Pump(() => dialog.IsDisposed || !dialog.Visible, 5000);
 
                     seen.Clear();
-                    var proxy = WebRequest.DefaultWebProxy;
-                    WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-                    try { dialog = Open(window); }
-                    finally { WebRequest.DefaultWebProxy = proxy; }
+                    Ui.Offline(() => dialog = Open(window));
                     Assert.Contains("|There was an error connecting to Nexus. Closing.", seen);
                     Ui.Pump(() => dialog.IsDisposed || !dialog.Visible, 5000);
                 }
@@ -212,13 +208,10 @@ namespace HyperSync.Tests
                 Assert.Equal("Watara Supervision", Box(dialog, "boxLinked").Text);
 
                 // Without the service a click says so, and the choices are still saved.
-                var proxy = WebRequest.DefaultWebProxy;
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-                try
+                Ui.Offline(() =>
                 {
                     using (AnswerMessages(seen, DialogResult.OK)) ClickTile(dialog, "Vectrex");
-                }
-                finally { WebRequest.DefaultWebProxy = proxy; }
+                });
                 Assert.Equal("|There was an error connecting to Nexus.", seen.Last());
                 Toggle(dialog, "metroToggleSyncIntros").Checked = true;
                 Toggle(dialog, "metroToggleSyncIntros").Checked = false;

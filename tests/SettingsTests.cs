@@ -35,7 +35,7 @@ namespace HyperSync.Tests
             return dialog;
         }
 
-        private static void SetIni(string section, string key, string value)
+        internal static void SetIni(string section, string key, string value)
         {
             var path = Path.Combine(Ui.AppData, "application.ini");
             var ini = new IniFile();

@@ -58,10 +58,7 @@ namespace HyperSync.Tests
                 Assert.True(Ui.Get<MetroToggle>(again, "metroToggleAdaptivePush").Checked);
 
                 // A style name the start cannot read leaves the rest unloaded, but later changes are still saved.
-                var ini = new IniFile();
-                ini.Load(Path.Combine(Ui.AppData, "application.ini"));
-                ini.SetKeyValue("application", "style", "Unknown");
-                ini.Save(Path.Combine(Ui.AppData, "application.ini"));
+                SettingsTests.SetIni("application", "style", "Unknown");
                 Ui.Get<MetroToggle>(Open(), "metroToggleErrorSubmission").Checked = true;
                 Assert.Equal("True", Ui.Ini("application.ini", "application", "auto_error_submit"));
             });

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -115,6 +116,15 @@ namespace HyperSync.Tests
                 seen.Add(box.title + "|" + box.content);
                 box.DialogResult = answer;
             });
+
+        /// <summary>Runs the body with every web request sent to a proxy that refuses it.</summary>
+        public static void Offline(Action body)
+        {
+            var proxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+            try { body(); }
+            finally { WebRequest.DefaultWebProxy = proxy; }
+        }
 
         public static string Ini(string file, string section, string key)
         {

@@ -210,10 +210,7 @@ namespace HyperSync.Tests
             Ui.Test(() =>
             {
                 var window = Prepare();
-                var settings = new IniFile();
-                settings.Load(Path.Combine(Ui.AppData, "application.ini"));
-                settings.SetKeyValue("preferences", "UseSyncAllSingleRomFolder", "True");
-                settings.Save(Path.Combine(Ui.AppData, "application.ini"));
+                SettingsTests.SetIni("preferences", "UseSyncAllSingleRomFolder", "True");
                 var worker = Ui.Get<System.ComponentModel.BackgroundWorker>(window, "backgroundWorkerRunSync");
                 Ui.Get<List<string>>(window, "_mediaToSync").Add("video");
                 var before = LogLines().Count;
@@ -296,14 +293,11 @@ namespace HyperSync.Tests
 
                 // Without the service the restore fails, and the broken database is not taken for a good one.
                 File.WriteAllText(Database, "<menu");
-                var proxy = WebRequest.DefaultWebProxy;
-                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
-                try
+                Ui.Offline(() =>
                 {
                     using (Ui.AnswerBoxes(boxes))
                         Assert.False(window.GoodDatabase(Sys, Sys));
-                }
-                finally { WebRequest.DefaultWebProxy = proxy; }
+                });
                 Assert.Equal("<menu", File.ReadAllText(Database));
             });
         }

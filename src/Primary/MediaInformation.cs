@@ -533,7 +533,6 @@ namespace HyperSync.Forms.Primary
                     metroLabel7.Text = tile.Text;
                     WorkingSystem = tile.Text;
                     LoadSystemMedia(tile.Text);
-                    Loading = false;
                 }
                 Loading = false;
             }
