@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 using System.Net;
-using System.Runtime.CompilerServices;
 using System.Speech.Synthesis;
 using System.Text;
 using System.Threading;
@@ -20,7 +19,6 @@ namespace HyperSync.Forms.Primary
     {
         #region Threaded Methods
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateDownloadProgress(int value)
         {
             try
@@ -43,7 +41,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ClientDownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
             try
@@ -67,7 +64,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ClientDownloadFileCompleted(object sender, EventArgs e)
         {
             try
@@ -87,7 +83,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void DownloadFile(string url, string path, string system, string media, string file)
         {
             _totalDownloads++;
@@ -132,7 +127,6 @@ namespace HyperSync.Forms.Primary
 
         #region Change UI labels (Threaded)
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateFile(string value)
         {
             try
@@ -152,7 +146,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateSystem(string value)
         {
             try
@@ -172,7 +165,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateSet(string value)
         {
             try
@@ -192,7 +184,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateAction(string value)
         {
             try
@@ -212,7 +203,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateNetwork(string value)
         {
             try
@@ -232,7 +222,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowTotalProgres(bool value)
         {
             try
@@ -252,7 +241,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetTotalProgressMax(int value)
         {
             try
@@ -273,7 +261,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetTotalProgressValue(int value)
         {
             try
@@ -293,7 +280,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetTotalProgresValueOne()
         {
             try
@@ -316,7 +302,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CheckPause()
         {
             // Blocks the caller while _pause is set, pumping messages so the control that clears
@@ -332,7 +317,6 @@ namespace HyperSync.Forms.Primary
         /// DownloadDatabase brings the file down. A missing file only shows a message and returns
         /// false.
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GoodDatabase(string system, string falseName)
         {
             SiAuto.Main.LogMessage(@"Проверяю базу данных режима: " + falseName);
@@ -371,7 +355,6 @@ namespace HyperSync.Forms.Primary
             return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool DownloadDatabase(string system, string falseName)
         {
             try
@@ -487,7 +470,6 @@ namespace HyperSync.Forms.Primary
             return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SanitizeDatabase(string system, string falseName)
         {
             try

@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Media;
 using System.Net.NetworkInformation;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -20,17 +19,14 @@ namespace HyperSync.Forms.Primary
 {
     public partial class MainWindow : MetroForm
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void backgroundWorkerRunSync_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) { }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroTile6_Click(object sender, EventArgs e)
         {
             SiAuto.Main.LogMessage("Launching apps: Space Anomalies");
             Process.Start("http://community-one.example/index.php?page=Thread&threadID=2410");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroButton1_Click_1(object sender, EventArgs e)
         {
             // The caption is the pause state: "PAUSE" means the sync is running, so a click sets
@@ -49,7 +45,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void timerDownload_Tick(object sender, EventArgs e)
         {
             // Counts timer ticks. After 120 ticks the download is cancelled, so the timeout is 120
@@ -65,7 +60,6 @@ namespace HyperSync.Forms.Primary
 
         #region Functions 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateLog(string system, string media, string file)
         {
             try
@@ -92,7 +86,6 @@ namespace HyperSync.Forms.Primary
 
         #region EVENTS PRIMARY
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainWindow_StyleChanged(object sender, EventArgs e)
         {
             // A theme change can leave text colours stale, so they are applied again.
@@ -100,7 +93,6 @@ namespace HyperSync.Forms.Primary
         }
 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateEmuMoviesIcon(bool value)
         {
             SiAuto.Main.LogMessage("Updating EmuMovies Icon");
@@ -143,7 +135,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateHyperBaseColor()
         {
             SiAuto.Main.LogMessage("Updating HyperBase Color");
@@ -171,7 +162,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateEmuMoviesColor()
         {
             SiAuto.Main.LogMessage("Updting Emumovies color");
@@ -199,7 +189,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateHyperBaseIcon(bool value)
         {
             SiAuto.Main.LogMessage("Updating HyperBase Icon");
@@ -240,7 +229,6 @@ namespace HyperSync.Forms.Primary
             }
         }
      
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroLink3_Click(object sender, EventArgs e)
         {
             if (metroLink3.Text == @"account")
@@ -374,7 +362,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainWindow_Resize(object sender, EventArgs e)
         {
             // Minimising hides the window, leaving only the tray icon to bring it back.
@@ -382,7 +369,6 @@ namespace HyperSync.Forms.Primary
             SiAuto.Main.LogMessage("Hide to tray");
             Hide();
         }
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             // While _canShow is false the tray icon cannot restore the window.
@@ -394,21 +380,18 @@ namespace HyperSync.Forms.Primary
             WindowState = FormWindowState.Normal;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroLink5_Click(object sender, EventArgs e)
         {
             SiAuto.Main.LogMessage("Downloading USBDeview.exe");
             System.Diagnostics.Process.Start("http://community-one.example/index.php?page=Thread&threadID=2410");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroLink6_Click(object sender, EventArgs e)
         {
             SiAuto.Main.LogMessage("Launching Arcade: Free to Play now! - Site");
             System.Diagnostics.Process.Start("http://arcade-forum.example/arcadegames/phpBB2/viewtopic.php?f=2&t=4950#p29558");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroLink4_Click(object sender, EventArgs e)
         {
             SiAuto.Main.LogMessage("Launching F2 Arcade - Site");
@@ -419,7 +402,6 @@ namespace HyperSync.Forms.Primary
 
         #region Events SETTINGS       
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroTextBoxHyperSpinRoot_TextChanged(object sender, EventArgs e)
         {
             // A path is only saved once it names an existing folder. Because this runs on every
@@ -430,7 +412,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroTextBoxHyperSpinDownload_TextChanged(object sender, EventArgs e)
         {
             // Saved on the same rule as the root path: only once the text names an existing
@@ -445,14 +426,12 @@ namespace HyperSync.Forms.Primary
 
         #region EVENTS NEWS 
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroButton2_Click(object sender, EventArgs e)
         {
             SiAuto.Main.LogMessage("Launching V3.0 install thread");
             Process.Start("http://support-forum.example/viewtopic.php?f=3&t=1411&p=9638#p9638");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroLink1_Click(object sender, EventArgs e)
         {
             // A null UserId means no one is signed in, so there is no account page to open.
@@ -467,7 +446,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void labelEM_Click(object sender, EventArgs e)
         {
             // The label opens the sign-up page only while EmuMovies is not connected.
@@ -476,7 +454,6 @@ namespace HyperSync.Forms.Primary
             Process.Start("http://emumovies.com/Members/SignUp.aspx");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void labelHB_Click(object sender, EventArgs e)
         {
             // The label opens the site only while HyperBase is not connected.
@@ -487,7 +464,6 @@ namespace HyperSync.Forms.Primary
 
         #endregion
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroButton3_Click(object sender, EventArgs e)
         {
         
@@ -495,7 +471,6 @@ namespace HyperSync.Forms.Primary
 
         #region CLose app
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
             //Signal a running sync to stop
@@ -507,13 +482,11 @@ namespace HyperSync.Forms.Primary
 
         #endregion
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroTile2_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start("http://product-site.example");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroButton6_Click(object sender, EventArgs e)
         {
             // The dialog receives the shown username text, which is "Not Signed-in" after
@@ -525,7 +498,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MainWindow_Shown(object sender, EventArgs e)
         {
             SiAuto.Main.LogMessage("Mainwindow loading functions");
@@ -546,13 +518,11 @@ namespace HyperSync.Forms.Primary
             SiAuto.Main.LogMessage("Mainwindow veriables loaded");
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button1_Click(object sender, EventArgs e)
         {
             CreateError();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateError()
         {
             try
@@ -567,13 +537,11 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void button1_Click_1(object sender, EventArgs e)
         {
             
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             // components only exists once the designer has added a component that needs disposing.

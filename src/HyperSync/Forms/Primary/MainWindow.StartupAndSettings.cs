@@ -32,7 +32,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Validate the user to ensure he can use the services
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoginEmuMovies()
         {
             // This check is outside the try, so a missing file shows the error box and returns
@@ -92,7 +91,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Wrapper for accessing the link text
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateLinkText(string value)
         {
             try
@@ -252,7 +250,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetPublicIp()
         {
             string ip;
@@ -301,7 +298,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Validates that the web API can be reached
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CheckInternet()
         {
             SiAuto.Main.LogMessage(Strings.AttemptingToLo1);
@@ -345,12 +341,10 @@ namespace HyperSync.Forms.Primary
             return false;
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateNetworkAddress()
         {
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void backgroundWorkerStartup_DoWork(object sender, DoWorkEventArgs e)
         {
             SiAuto.Main.LogMessage(Strings.BACKGROUND_WORKER_STARTUP_DO_WOR);
@@ -406,7 +400,6 @@ namespace HyperSync.Forms.Primary
             StatusVisible(false);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void StatusVisible(bool value)
         {
             try
@@ -426,7 +419,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void StatusText(string value)
         {
             try
@@ -446,7 +438,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void RunSpinner(bool value)
         {
             try
@@ -469,7 +460,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Behavioral function to Resize Images appropriately
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public static Image ResizeImage(Image image, Size size, bool preserveAspectRatio = true)
         {
             int newWidth;
@@ -506,7 +496,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Update the image
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdatePhoto()
         {
             try
@@ -596,7 +585,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Update the website news feed
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateNews(string value)
         {
             try
@@ -619,7 +607,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Load the website news feed
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void LoadNewsFeed()
         {
             SiAuto.Main.LogMessage(Strings.EnteringLoadN);
@@ -641,7 +628,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Update the user network throttle limit
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroTrackBar1_Scroll(object sender, EventArgs e)
         {
             try
@@ -658,7 +644,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Push update the Adaptive Push setting
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroToggleAdaptivePush_CheckedChanged(object sender, EventArgs e)
         {
             try
@@ -675,7 +660,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Push update the Error Submission setting
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroToggleErrorSubmission_CheckedChanged(object sender, EventArgs e)
         {
             try
@@ -691,7 +675,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Handle the changing of the HyperBase account
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroTile1_Click(object sender, EventArgs e)
         {
             SiAuto.Main.LogMessage(Strings.OpeningAccounts);
@@ -712,7 +695,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Provides a way to customize GarvaLor folder
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroButtonButtonBrowseGarvaLorFolder_Click(object sender, EventArgs e)
         {
             try
@@ -743,7 +725,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Provides a way to customize download folder
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroButtonButtonBrowseDownloadFolder_Click(object sender, EventArgs e)
         {
             try
@@ -774,7 +755,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         /// Sets the Alternative Video setting for the user
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroToggleAlternateVideos_CheckedChanged(object sender, EventArgs e)
         {
             try

@@ -363,7 +363,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public Color StyleColor()
         {
             try
@@ -409,7 +408,6 @@ namespace HyperSync.Forms.Primary
             return default(Color);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateIcon(Image image)
         {
             try
@@ -428,7 +426,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetLogoColor()
         {
             try
@@ -490,7 +487,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateTexts()
         {
             try
@@ -504,7 +500,6 @@ namespace HyperSync.Forms.Primary
             }
         }
         
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void comboBoxStyles_SelectedIndexChanged(object sender, EventArgs e)
         {
             try
@@ -533,7 +528,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroToggle4_CheckedChanged(object sender, EventArgs e)
         {
             try
@@ -561,7 +555,6 @@ namespace HyperSync.Forms.Primary
             SaveSettings(SerialKey.decrypt("+x9INVLJ/4bN593tSkuaWg==", _xORKey), SerialKey.decrypt("qN2mgvrKOU45GpjISZt//g==", _xORKey), (!metroToggle4.Checked).ToString());
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroToggle3_CheckedChanged(object sender, EventArgs e)
         {
             try
@@ -577,7 +570,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroTrackBar1_Scroll(object sender, ScrollEventArgs e)
         {
             try
@@ -593,7 +585,6 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void metroTile3_Click(object sender, EventArgs e)
         {
             try

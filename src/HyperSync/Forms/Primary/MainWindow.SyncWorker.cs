@@ -10,7 +10,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Media;
 using System.Net;
-using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Speech.Synthesis;
 using System.Text;
@@ -35,7 +34,6 @@ namespace HyperSync.Forms.Primary
         /// <summary>
         ///     Performs sync tasks
         /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void backgroundWorkerRunSync_DoWork(object sender, DoWorkEventArgs e)
         {
             // BackgroundWorker catches any exception that escapes this method, ends the run and

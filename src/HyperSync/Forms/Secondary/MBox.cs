@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using HyperSync.Forms.Primary;
 using MetroFramework;
@@ -18,7 +17,6 @@ namespace HyperSync.Forms.Secondary
     /// </summary>
     public class MBox : MetroForm
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public MBox()
         {
             // Start empty so a caller sets only the buttons it needs; empty button2 or button3 is
@@ -51,7 +49,6 @@ namespace HyperSync.Forms.Secondary
         private MetroLabel metroLabel1;
         private MetroLabel metroLabel2;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void MBox_Load(object sender, EventArgs e)
         {
             // Only an exact empty string hides a button; null leaves it visible with no text.
@@ -93,7 +90,6 @@ namespace HyperSync.Forms.Secondary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -103,7 +99,6 @@ namespace HyperSync.Forms.Secondary
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             components = new Container();

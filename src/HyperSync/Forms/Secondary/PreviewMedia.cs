@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Gurock.SmartInspect;
 using HyperSync.Forms.Primary;
@@ -11,7 +10,6 @@ namespace HyperSync.Forms.Secondary
 {
     public class PreviewMedia : MetroForm
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
         public PreviewMedia()
         {
             components = null;
@@ -24,13 +22,11 @@ namespace HyperSync.Forms.Secondary
         private IContainer components;
         private PictureBox pictureBox1;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessError(string s, Exception e)
         {
             SiAuto.Main.LogError("Error encountered in PreviewMedia (" + s + ") : " + e);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void PreviewMedia_Load(object sender, EventArgs e)
         {
             try
@@ -61,7 +57,6 @@ namespace HyperSync.Forms.Secondary
             }
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -71,7 +66,6 @@ namespace HyperSync.Forms.Secondary
             base.Dispose(disposing);
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
             pictureBox1 = new PictureBox();
