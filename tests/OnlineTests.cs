@@ -13,7 +13,7 @@ using Xunit;
 
 namespace HyperSync.Tests
 {
-    /// <summary>The main window's online jobs, answered by stubs/server.py (issue 3).</summary>
+    /// <summary>The main window's online jobs, answered by stubs/server.py.</summary>
     public class OnlineTests
     {
         private const string Salt = "YOUR_SALT_HERE";
