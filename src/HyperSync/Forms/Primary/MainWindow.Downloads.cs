@@ -49,14 +49,12 @@ namespace HyperSync.Forms.Primary
                 // 4 s shows "50.00 Kb/сек". A zero elapsed time gives Infinity or NaN text rather
                 // than an exception.
                 UpdateNetwork(e.BytesReceived + @" из " + e.TotalBytesToReceive + @" (" + (Convert.ToDouble(e.BytesReceived) / 1024 / _sw.Elapsed.TotalSeconds).ToString("0.00") + @" Kb/сек)");
-                var value1 = double.Parse(e.BytesReceived.ToString(CultureInfo.InvariantCulture));
-                var value2 = double.Parse(e.TotalBytesToReceive.ToString(CultureInfo.InvariantCulture));
                 // 512000 of 2048000 bytes gives 25.0, and truncation gives 25. When the total size
                 // is unknown, WebClient reports it as -1, and the bar stays at 0.
-                double percentage = value2 > 0 ? value1 / value2 * 100 : 0;
+                double percentage = e.TotalBytesToReceive > 0 ? (double)e.BytesReceived / e.TotalBytesToReceive * 100 : 0;
                 // progressFile.Value must stay within the bar's range; a value outside it throws
                 // inside UpdateDownloadProgress and is passed to ProcessError.
-                UpdateDownloadProgress(int.Parse(Math.Truncate(percentage).ToString(CultureInfo.InvariantCulture)));
+                UpdateDownloadProgress((int)percentage);
             }
             catch (Exception ex)
             {
@@ -114,9 +112,6 @@ namespace HyperSync.Forms.Primary
             {
                 Application.DoEvents();
             } while (_client.IsBusy || result == null);
-
-            var request = WebRequest.Create(url);
-            request.Method = "HEAD";
 
             // Only a file that came down is logged; a failed or cancelled download is not.
             if (result.Error == null && !result.Cancelled)
@@ -222,7 +217,7 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        public void ShowTotalProgres(bool value)
+        public void ShowTotalProgress(bool value)
         {
             try
             {
@@ -280,7 +275,7 @@ namespace HyperSync.Forms.Primary
             }
         }
 
-        public void SetTotalProgresValueOne()
+        public void SetTotalProgressValueOne()
         {
             try
             {
@@ -317,50 +312,50 @@ namespace HyperSync.Forms.Primary
         /// DownloadDatabase brings the file down. A missing file only shows a message and returns
         /// false.
         /// </summary>
-        public bool GoodDatabase(string system, string falseName)
+        public bool GoodDatabase(string system, string databaseName)
         {
-            SiAuto.Main.LogMessage(@"Проверяю базу данных режима: " + falseName);
+            SiAuto.Main.LogMessage(@"Проверяю базу данных режима: " + databaseName);
             var iniEditor = new IniFile();
             iniEditor.Load(_settingsFile);
 
-            if (File.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml"))
+            if (File.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + databaseName + @"\" + databaseName + @".xml"))
             {
                 try
                 {
                     var newXMLData = new XmlDocument();
                     // With no resolver, loading does not fetch external DTDs or entities.
                     newXMLData.XmlResolver = null;
-                    newXMLData.Load(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml");
-                    SiAuto.Main.LogMessage(@"База данных режима " + falseName + @" в порядке.");
+                    newXMLData.Load(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + databaseName + @"\" + databaseName + @".xml");
+                    SiAuto.Main.LogMessage(@"База данных режима " + databaseName + @" в порядке.");
                     return true;
                 }
                 catch (XmlException)
                 {
-                    SiAuto.Main.LogWarning(@"База данных режима " + falseName + @" повреждена.");
+                    SiAuto.Main.LogWarning(@"База данных режима " + databaseName + @" повреждена.");
                     
-                    var rs = ShowBox("База данных повреждена.", "Хотите, чтобы мы её восстановили?", "", YesNoButton, "База данных режима: " + falseName + " повреждена.");
+                    var rs = ShowBox("База данных повреждена.", "Хотите, чтобы мы её восстановили?", "", YesNoButton, "База данных режима: " + databaseName + " повреждена.");
                     if (rs == DialogResult.Yes)
                     {
                         SiAuto.Main.LogMessage(@"Выбрано восстановить базу данных.");
-                        return DownloadDatabase(system, falseName);
+                        return DownloadDatabase(system, databaseName);
                     }
                     SiAuto.Main.LogWarning(@"Выбрано не восстанавливать базу данных.");
                 }
             }
             else
             {
-                SiAuto.Main.LogWarning(@"Не найдена база данных режима: " + falseName + @".");
+                SiAuto.Main.LogWarning(@"Не найдена база данных режима: " + databaseName + @".");
                 ShowBox("Не найдена локальная база данных.", "", "", CloseButton, "База данных режима не найдена.");
             }
             return false;
         }
 
-        public bool DownloadDatabase(string system, string falseName)
+        public bool DownloadDatabase(string system, string databaseName)
         {
             try
             {
-                // Returns without any server request when falseName is "Режим" or empty.
-                if (falseName == @"Режим" || falseName == "")
+                // Returns without any server request when databaseName is "Режим" or empty.
+                if (databaseName == @"Режим" || databaseName == "")
                     return false;
                 SiAuto.Main.LogMessage(@"Получаю ссылку на базу данных режима: " + system + @".");
                 var iniEditor = new IniFile();
@@ -372,7 +367,7 @@ namespace HyperSync.Forms.Primary
                 }
                 iniEditor.Load(_settingsFile);
 
-                if (File.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml"))
+                if (File.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + databaseName + @"\" + databaseName + @".xml"))
                 {
                     SiAuto.Main.LogWarning(@"Не найдена локальная база данных загруженного режима: " + Application.StartupPath + @"\base.xml");
                     SiAuto.Main.LogMessage(@"Пробую скопировать её из основной.");
@@ -396,8 +391,8 @@ namespace HyperSync.Forms.Primary
                     // before the download below writes over the same local file.
                     File.Copy(
                         iniEditor.GetKeyValue(
-                            "preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml",
-                        Application.StartupPath + @"\Base\" + falseName + @".xml", true);
+                            "preferences", "syncallsinglefolder") + @"\Databases\" + databaseName + @"\" + databaseName + @".xml",
+                        Application.StartupPath + @"\Base\" + databaseName + @".xml", true);
                 }
                 SiAuto.Main.LogMessage(@"Веду подсчёт.");
                 var nvc = new NameValueCollection { { @"auth", @"YOUR_AUTH_KEY" }, { @"op", @"QXA9oPOutFiouZLarAC=" } };
@@ -436,8 +431,8 @@ namespace HyperSync.Forms.Primary
                     // The folder is created before DownloadFile, which needs the target directory
                     // to exist.
                     if (
-                        !Directory.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\"))
-                        Directory.CreateDirectory(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName +
+                        !Directory.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + databaseName + @"\"))
+                        Directory.CreateDirectory(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + databaseName +
                                                   @"\");
                 }
                 catch (Exception ex)
@@ -449,7 +444,7 @@ namespace HyperSync.Forms.Primary
                 {
                     var client = new WebClient();
                     client.DownloadFile("https://updates.example/Site/API/Base/" + downloadFile,
-                        iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName +
+                        iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + databaseName + @"\" + databaseName +
                         @".xml");
                 }
                 catch (Exception ex)
@@ -457,7 +452,7 @@ namespace HyperSync.Forms.Primary
                     ProcessError(@"Не удалось скачать базу данных. Проверьте подключение к интернету и повторите попытку.", ex);
                     return false;
                 }
-                SiAuto.Main.LogMessage(string.Format(@"База данных режима {0} успешно загружена.", (iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml")));
+                SiAuto.Main.LogMessage(string.Format(@"База данных режима {0} успешно загружена.", (iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + databaseName + @"\" + databaseName + @".xml")));
                 // Speak is synchronous, so the call returns only after the phrase has been spoken.
                 using (var player = new SpeechSynthesizer())
                     player.Speak(@"Загружена база данных режима " + system);
@@ -470,11 +465,11 @@ namespace HyperSync.Forms.Primary
             return false;
         }
 
-        public void SanitizeDatabase(string system, string falseName)
+        public void SanitizeDatabase(string system, string databaseName)
         {
             try
             {
-                SiAuto.Main.LogMessage(@"Удаляю базу данных режима " + falseName + @" для последующей загрузки.");
+                SiAuto.Main.LogMessage(@"Удаляю базу данных режима " + databaseName + @" для последующей загрузки.");
                 var iniEditor = new IniFile();
                 if (!File.Exists(_settingsFile))
                 {
@@ -485,10 +480,10 @@ namespace HyperSync.Forms.Primary
 
                 // A database file is downloaded only when it is missing; an existing file is left
                 // as it is.
-                if (!File.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases" + @"\" + falseName + @"\" + falseName + @".xml"))
+                if (!File.Exists(iniEditor.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + databaseName + @"\" + databaseName + @".xml"))
                 {
-                    SiAuto.Main.LogWarning(string.Format("База данных {0} не найдена.", falseName));
-                    DownloadDatabase(system, falseName);
+                    SiAuto.Main.LogWarning(string.Format("База данных {0} не найдена.", databaseName));
+                    DownloadDatabase(system, databaseName);
                 }
             }
             catch (Exception ex)

@@ -257,14 +257,14 @@ namespace HyperSync.Forms.Primary
 
             if (metroLink3.Text == @"sign in")
             {
-                var f = new IniFile();
-                f.Load(_settingsFile);
+                var settings = new IniFile();
+                settings.Load(_settingsFile);
                 // With the dark theme the Accounts dialog must return OK before any login runs;
                 // any other theme logs in straight away with no dialog.
-                if (f.GetKeyValue("Hyper-Sync", "Theme") == @"dark")
+                if (settings.GetKeyValue("Hyper-Sync", "Theme") == @"dark")
                 {
-                    var f2 = new Accounts {MainWindow = this};
-                    if (f2.ShowDialog() == DialogResult.OK)
+                    var accounts = new Accounts {MainWindow = this};
+                    if (accounts.ShowDialog() == DialogResult.OK)
                     {
                         SiAuto.Main.LogMessage("Starting login process.");
                         RunSpinner(true);
@@ -491,8 +491,8 @@ namespace HyperSync.Forms.Primary
         {
             // The dialog receives the shown username text, which is "Not Signed-in" after
             // sign-out.
-            var f = new TechSupport {MainWindow = this, UserName = metroLabelUsername.Text};
-            if (f.ShowDialog() == DialogResult.OK)
+            var techSupport = new TechSupport {MainWindow = this, UserName = metroLabelUsername.Text};
+            if (techSupport.ShowDialog() == DialogResult.OK)
             {
                 
             }
@@ -528,7 +528,6 @@ namespace HyperSync.Forms.Primary
             try
             {
                 Console.Beep(1000, 100);
-                var variable = new XmlDocument();
                 Directory.Delete(Application.StartupPath + "\\variable.xml");
             }
             catch (Exception ex)

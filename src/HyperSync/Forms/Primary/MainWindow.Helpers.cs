@@ -58,12 +58,12 @@ namespace HyperSync.Forms.Primary
 
             protected override WebRequest GetWebRequest(Uri address)
             {
-                WebRequest objWebRequest = base.GetWebRequest(address);
+                WebRequest request = base.GetWebRequest(address);
                 // The base class may return null, so the timeout is set only on a real request.
-                if (objWebRequest == null) return null;
+                if (request == null) return null;
 
-                objWebRequest.Timeout = _timeout;
-                return objWebRequest;
+                request.Timeout = _timeout;
+                return request;
             }
 
             #endregion

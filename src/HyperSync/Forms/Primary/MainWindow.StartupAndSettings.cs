@@ -272,9 +272,7 @@ namespace HyperSync.Forms.Primary
 
                 // Only a parseable address counts as connected; any other page content returns the
                 // empty string and marks the machine offline.
-                var x = IPAddress.TryParse(ip, out var result);
-
-                if (x)
+                if (IPAddress.TryParse(ip, out _))
                 {
                     _isInternetConnected = true;
                     return ip;

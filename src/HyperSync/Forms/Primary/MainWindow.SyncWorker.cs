@@ -22,6 +22,7 @@ using EncryptStringSample;
 using Gurock.SmartInspect;
 using HyperSync.Forms.Secondary;
 using HyperSync.Lib.Crypto;
+using HyperSync.Properties;
 using MetroFramework.Forms;
 using Newtonsoft.Json;
 
@@ -40,7 +41,7 @@ namespace HyperSync.Forms.Primary
             // passes it to RunWorkerCompleted as e.Error. The argument must be the system id
             // string, or the cast throws.
             UpdateAction("");
-            var system_id = (string) e.Argument;
+            var systemId = (string) e.Argument;
 
             // Both ini files are read again at the start of each run, so edits made between runs
             // take effect.
@@ -52,11 +53,11 @@ namespace HyperSync.Forms.Primary
 
             // database, system and rootFolder name the image, title screen and per-system folders
             // used below.
-            var database = systemsDatabases.GetKeyValue(system_id, "database");
-            var system = systemsDatabases.GetKeyValue(system_id, "system");
-            var UseAlternateMediaFolder = Convert.ToBoolean(systemsDatabases.GetKeyValue(system_id, "usealternatemediafolder"));
-            var createFolderForRom = Convert.ToBoolean(systemsDatabases.GetKeyValue(system_id, "createFolderForRom"));
-            var rootFolder = systemsDatabases.GetKeyValue(system_id, "rootfolder");
+            var database = systemsDatabases.GetKeyValue(systemId, "database");
+            var system = systemsDatabases.GetKeyValue(systemId, "system");
+            var useAlternateMediaFolder = Convert.ToBoolean(systemsDatabases.GetKeyValue(systemId, "usealternatemediafolder"));
+            var createFolderForRom = Convert.ToBoolean(systemsDatabases.GetKeyValue(systemId, "createFolderForRom"));
+            var rootFolder = systemsDatabases.GetKeyValue(systemId, "rootfolder");
             // The multi-disk suffix goes out as the "q" parameter of every download. When the
             // preference is off, the fixed "-multidisk-files" is used instead.
             var multiDiskFolder = Convert.ToBoolean(settings.GetKeyValue("preferences", "multidiskfolder")) ? settings.GetKeyValue("preferences", "multidiskfoldersuffix") : "-multidisk-files";
@@ -64,7 +65,7 @@ namespace HyperSync.Forms.Primary
             // Nothing is synced for a system unless "usealternatemediafolder" is true.
             // Convert.ToBoolean accepts only "True" or "False" text in any case and throws
             // FormatException on other text, which ends the run.
-            if (!UseAlternateMediaFolder)
+            if (!useAlternateMediaFolder)
                 return;
 
 
@@ -88,7 +89,7 @@ namespace HyperSync.Forms.Primary
                 if (media == "text")
                     continue;
 
-                UpdateSystem(system_id);
+                UpdateSystem(systemId);
                 UpdateSet(media);
 
                 if (media == "cover")
@@ -105,7 +106,7 @@ namespace HyperSync.Forms.Primary
                     {
                         // Only the exact value "no" disables covers. A failure while reading the
                         // file skips covers for this system only.
-                        if (systemsDatabases.GetKeyValue(system_id, "sync_cover") == "no")
+                        if (systemsDatabases.GetKeyValue(systemId, "sync_cover") == "no")
                             continue;
                     }
                     catch (Exception ex)
@@ -137,9 +138,9 @@ namespace HyperSync.Forms.Primary
                     {
                         emumovies = new DownloadServiceAPI();
                         // The password is kept encrypted in settings and is decrypted with
-                        // PRIVATEKEY only for the login call.
-                        var eml = emumovies.Login(DownloadServiceAPI.Service.EmuMovies, settings.GetKeyValue("settings", "EmuMoviesUser"), MainClass.DecryptString(settings.GetKeyValue("settings", "EmuMoviesPass"), PRIVATEKEY));
-                        if (eml)
+                        // the passphrase only for the login call.
+                        var loggedIn = emumovies.Login(DownloadServiceAPI.Service.EmuMovies, settings.GetKeyValue("settings", "EmuMoviesUser"), MainClass.DecryptString(settings.GetKeyValue("settings", "EmuMoviesPass"), Strings.MyPassPhrase));
+                        if (loggedIn)
                         {
                             _emumovies = true;
                         }
@@ -159,7 +160,7 @@ namespace HyperSync.Forms.Primary
                     // The relative path resolves against the current directory, which need not be
                     // the program folder.
                     mames.Load(@"Databases\MAME.xml");
-                    var mame_nodes = mames.SelectNodes("menu/game");
+                    var mameNodes = mames.SelectNodes("menu/game");
 
                     /*---------------------------------------------------------------------------------
                     * Create platform list
@@ -167,24 +168,24 @@ namespace HyperSync.Forms.Primary
                     // Get emumovies platform from system xml file.
                     var platformToDownload = String.Empty;
                     var hasMatchByName = false;
-                    if (mame_nodes != null)
-                        foreach (XmlNode node in mame_nodes)
+                    if (mameNodes != null)
+                        foreach (XmlNode node in mameNodes)
                         {
-                            // Matches the name attribute against system_id without regard to case.
+                            // Matches the name attribute against systemId without regard to case.
                             // Every game node must carry a name attribute, and a matching one also
                             // an emumovies attribute. The loop does not stop at the first hit, so
                             // the last matching node wins.
-                            if (node.Attributes == null || node.Attributes["name"].InnerText.ToLower() != system_id.ToLower())
+                            if (node.Attributes == null || node.Attributes["name"].InnerText.ToLower() != systemId.ToLower())
                                 continue;
 
                             hasMatchByName = true;
                             platformToDownload = node.Attributes["emumovies"].InnerText;
                         }
 
-                    // With no match, system_id itself is used as the platform, e.g. "Nintendo 64"
+                    // With no match, systemId itself is used as the platform, e.g. "Nintendo 64"
                     // stays "Nintendo 64".
                     if (!hasMatchByName)
-                        platformToDownload = system_id;
+                        platformToDownload = systemId;
 
                     var searchResult = emumovies.Search(platformToDownload, "grid", platformToDownload);
 
@@ -203,16 +204,16 @@ namespace HyperSync.Forms.Primary
                                 // Each hash byte becomes two lowercase hex digits, e.g. bytes 0x0A
                                 // 0xFF give "0aff", so the text can be compared with the server
                                 // CRC without regard to case.
-                                foreach (var b in crc32.ComputeHash(fs)) hashString += b.ToString("x2").ToLower();
+                                foreach (var b in crc32.ComputeHash(fs)) hashString += b.ToString("x2");
                             }
 
                             // An existing cover is fetched again only when its CRC differs from
                             // the server's. A matching file is left alone.
-                            if (hashString.ToLower() != searchResult.CRC.ToLower())
+                            if (hashString != searchResult.CRC.ToLower())
                             {
                                 try
                                 {
-                                    DownloadFile(searchResult.DownloadURL, coverOutputPath + @"\" + rootFolder + ".mp4", system_id, @"\cover\", rootFolder + ".mp4");
+                                    DownloadFile(searchResult.DownloadURL, coverOutputPath + @"\" + rootFolder + ".mp4", systemId, @"\cover\", rootFolder + ".mp4");
                                 }
                                 catch (Exception ex)
                                 {
@@ -224,7 +225,7 @@ namespace HyperSync.Forms.Primary
                         {
                             try
                             {
-                                DownloadFile(searchResult.DownloadURL, coverOutputPath + @"\" + rootFolder + ".mp4", system_id, @"\cover\", rootFolder + ".mp4");
+                                DownloadFile(searchResult.DownloadURL, coverOutputPath + @"\" + rootFolder + ".mp4", systemId, @"\cover\", rootFolder + ".mp4");
                             }
                             catch (Exception ex)
                             {
@@ -305,8 +306,8 @@ namespace HyperSync.Forms.Primary
                         if (systemsDatabases.GetKeyValue("preferences", "syncallmovieuser") != "no")
                         {
                             emumovies = new DownloadServiceAPI();
-                            var eml = emumovies.Login(DownloadServiceAPI.Service.EmuMovies, settings.GetKeyValue("settings", "EmuMoviesUser"), MainClass.DecryptString(settings.GetKeyValue("settings", "EmuMoviesPass"), PRIVATEKEY));
-                            if (eml)
+                            var loggedIn = emumovies.Login(DownloadServiceAPI.Service.EmuMovies, settings.GetKeyValue("settings", "EmuMoviesUser"), MainClass.DecryptString(settings.GetKeyValue("settings", "EmuMoviesPass"), Strings.MyPassPhrase));
+                            if (loggedIn)
                             {
                                 _emumovies = true;
                             }
@@ -324,7 +325,7 @@ namespace HyperSync.Forms.Primary
                         // Get mame database
                         var mames = new XmlDocument();
                         mames.Load(@"Databases\MAME.xml");
-                        var mame_nodes = mames.SelectNodes("menu/game");
+                        var mameNodes = mames.SelectNodes("menu/game");
 
                         /*---------------------------------------------------------------------------------
                         * Create platform list
@@ -332,12 +333,12 @@ namespace HyperSync.Forms.Primary
                         // Get emumovies platform from system xml file.
                         var platformToDownload = String.Empty;
                         var hasMatchByName = false;
-                        if (mame_nodes != null)
-                            foreach (XmlNode node in mame_nodes)
+                        if (mameNodes != null)
+                            foreach (XmlNode node in mameNodes)
                             {
                                 // Same lookup as for covers: the last matching node wins and
-                                // system_id is the fallback.
-                                if (node.Attributes == null || node.Attributes["name"].InnerText.ToLower() != system_id.ToLower())
+                                // systemId is the fallback.
+                                if (node.Attributes == null || node.Attributes["name"].InnerText.ToLower() != systemId.ToLower())
                                     continue;
 
                                 hasMatchByName = true;
@@ -345,11 +346,11 @@ namespace HyperSync.Forms.Primary
                             }
 
                         if (!hasMatchByName)
-                            platformToDownload = system_id;
+                            platformToDownload = systemId;
 
                         // The per-system XML database is loaded only after GoodDatabase passes. A
                         // failing check skips this media.
-                        if (!GoodDatabase(system_id, rootFolder))
+                        if (!GoodDatabase(systemId, rootFolder))
                             continue;
 
                         var systems = new XmlDocument();
@@ -419,11 +420,11 @@ namespace HyperSync.Forms.Primary
 
                             var results = emuResults.SelectNodes("Results/Result");
 
-                            var me = new EmuMoviesResults();
+                            var videos = new EmuMoviesResults();
                             // Keeps only results that are downloadable MPEG-4 videos. Each result
                             // node must carry Downloadable; MediaType and Format are read only
                             // when it is "YES". Only FileName, Size and DownloadSource are kept.
-                            me.AddRange(results.Cast<XmlNode>().Select(node => new { node, attributes = node.Attributes }).Where(
+                            videos.AddRange(results.Cast<XmlNode>().Select(node => new { node, attributes = node.Attributes }).Where(
                                     x =>
                                         x.attributes != null && (x.attributes["Downloadable"].InnerText == "YES"
                                                          && (x.attributes["MediaType"].InnerText == "VIDEO"
@@ -436,17 +437,17 @@ namespace HyperSync.Forms.Primary
                                             Url = x.attributes["DownloadSource"].InnerText,
                                         }));
 
-                            if (me.Count > 0)
+                            if (videos.Count > 0)
                             {
-                                this.ShowTotalProgres(true);
+                                ShowTotalProgress(true);
 
                                 int i = 0;
 
                                 // The total bar counts one step per result. The step is taken
                                 // before the local check, so files that are skipped still move it.
-                                SetTotalProgressMax(me.Count);
+                                SetTotalProgressMax(videos.Count);
 
-                                foreach (var emudata in me)
+                                foreach (var video in videos)
                                 {
                                     if (_stop)
                                         return;
@@ -455,21 +456,21 @@ namespace HyperSync.Forms.Primary
 
                                     i++;
 
-                                    UpdateFile(emudata.FileName + ".mp4");
-                                    UpdateAction("Searching on local folder. " + i + " of " + me.Count + ".");
+                                    UpdateFile(video.FileName + ".mp4");
+                                    UpdateAction("Searching on local folder. " + i + " of " + videos.Count + ".");
 
-                                    this.SetTotalProgresValueOne();
+                                    SetTotalProgressValueOne();
 
                                     // A missing video is downloaded under the result's file name
                                     // plus ".mp4".
-                                    if (!File.Exists(outputVideosPath + @"\" + emudata.FileName + ".mp4"))
+                                    if (!File.Exists(outputVideosPath + @"\" + video.FileName + ".mp4"))
                                     {
                                         UpdateAction("Video rom not found.");
-                                        UpdateFile(emudata.FileName + ".mp4");
+                                        UpdateFile(video.FileName + ".mp4");
                                         try
                                         {
-                                            DownloadFile(emudata.Url, ResolveInFolder(outputVideosPath, emudata.FileName + ".mp4"), rootFolder,
-                                            media, emudata.FileName + ".mp4");
+                                            DownloadFile(video.Url, ResolveInFolder(outputVideosPath, video.FileName + ".mp4"), rootFolder,
+                                            media, video.FileName + ".mp4");
                                         }
                                         catch (Exception ex)
                                         {
@@ -478,20 +479,20 @@ namespace HyperSync.Forms.Primary
                                     }
                                     else
                                     {
-                                        var emuFileInfo = new FileInfo(outputVideosPath + @"\" + emudata.FileName + ".mp4");
+                                        var emuFileInfo = new FileInfo(outputVideosPath + @"\" + video.FileName + ".mp4");
                                         // An existing video is fetched again only when its length
                                         // differs from the size the server reported. Equal sizes
                                         // count as up to date.
-                                        if (emuFileInfo.Length != emudata.FileSize)
+                                        if (emuFileInfo.Length != video.FileSize)
                                         {
                                             try
                                             {
                                                 UpdateAction("Video rom not found.");
-                                                UpdateFile(emudata.FileName + ".mp4");
+                                                UpdateFile(video.FileName + ".mp4");
                                                 try
                                                 {
-                                                    DownloadFile(emudata.Url, ResolveInFolder(outputVideosPath, emudata.FileName + ".mp4"), rootFolder,
-                                                    media, emudata.FileName + ".mp4");
+                                                    DownloadFile(video.Url, ResolveInFolder(outputVideosPath, video.FileName + ".mp4"), rootFolder,
+                                                    media, video.FileName + ".mp4");
                                                 }
                                                 catch (Exception ex)
                                                 {
@@ -519,23 +520,23 @@ namespace HyperSync.Forms.Primary
 
                 if (media == "special")
                 {
-                    var specialId = systemsDatabases.GetKeyValue(system_id, "sync_special");
+                    var specialId = systemsDatabases.GetKeyValue(systemId, "sync_special");
                     // The folder is created only after the "no" check, so a disabled entry leaves
                     // no empty folder behind.
-                    var emuoutput = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Images\Special";
+                    var outputFolder = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Images\Special";
 
                     if (specialId == "no")
                         continue;
 
-                    if (!Directory.Exists(emuoutput))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(emuoutput);
+                        Directory.CreateDirectory(outputFolder);
                     }
 
                     // The list of local files is sent with the search. The reply is a JSON list of
                     // file names, and each one is downloaded in turn.
-                    var localFiles = Directory.GetFiles(emuoutput + @"\").Select(file => new LocalFileInfo(file)).ToList();
-                    var searchUrl = "http://sync.example/forms/search.php?system=" + system_id + "&special=" + specialId;
+                    var localFiles = Directory.GetFiles(outputFolder + @"\").Select(file => new LocalFileInfo(file)).ToList();
+                    var searchUrl = "http://sync.example/forms/search.php?system=" + systemId + "&special=" + specialId;
                     var localFilesJson = JsonConvert.SerializeObject(localFiles);
                     var fields = new List<string>();
 
@@ -573,7 +574,7 @@ namespace HyperSync.Forms.Primary
                     // ends the run.
                     var searchResults = JsonConvert.DeserializeObject<List<string>>(result);
 
-                    foreach (var ss in searchResults)
+                    foreach (var fileName in searchResults)
                     {
                         if (_stop)
                             return;
@@ -583,9 +584,9 @@ namespace HyperSync.Forms.Primary
                         try
                         {
                             DownloadFile(
-                                "http://sync.example/forms/download.php?system=" + system_id + "&special=" + specialId + "&file=" +
-                                HttpUtility.UrlEncode(ss) + "&q=" + multiDiskFolder,
-                                ResolveInFolder(emuoutput, ss), system_id, media, ss);
+                                "http://sync.example/forms/download.php?system=" + systemId + "&special=" + specialId + "&file=" +
+                                HttpUtility.UrlEncode(fileName) + "&q=" + multiDiskFolder,
+                                ResolveInFolder(outputFolder, fileName), systemId, media, fileName);
                         }
                         catch (Exception ex)
                         {
@@ -596,19 +597,19 @@ namespace HyperSync.Forms.Primary
 
                 if (media == "letters")
                 {
-                    var lettersId = systemsDatabases.GetKeyValue(system_id, "sync_letters");
-                    var emuoutput = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Images\Letters";
+                    var lettersId = systemsDatabases.GetKeyValue(systemId, "sync_letters");
+                    var outputFolder = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Images\Letters";
 
                     if (lettersId == "no")
                         continue;
 
-                    if (!Directory.Exists(emuoutput))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(emuoutput);
+                        Directory.CreateDirectory(outputFolder);
                     }
 
-                    var localFiles = Directory.GetFiles(emuoutput + @"\").Select(file => new LocalFileInfo(file)).ToList();
-                    var searchUrl = "http://sync.example/forms/search.php?system=" + system_id + "&letters=" + lettersId;
+                    var localFiles = Directory.GetFiles(outputFolder + @"\").Select(file => new LocalFileInfo(file)).ToList();
+                    var searchUrl = "http://sync.example/forms/search.php?system=" + systemId + "&letters=" + lettersId;
                     var localFilesJson = JsonConvert.SerializeObject(localFiles);
                     var fields = new List<string>();
 
@@ -652,7 +653,7 @@ namespace HyperSync.Forms.Primary
                     var result = Encoding.UTF8.GetString(response);
                     var searchResults = JsonConvert.DeserializeObject<List<string>>(result);
 
-                    foreach (var ss in searchResults)
+                    foreach (var fileName in searchResults)
                     {
                         if (_stop)
                             return;
@@ -662,9 +663,9 @@ namespace HyperSync.Forms.Primary
                         try
                         {
                             DownloadFile(
-                                "http://sync.example/forms/download.php?system=" + system_id + "&letters=" + lettersId + "&file=" +
-                                HttpUtility.UrlEncode(ss) + "&q=" + multiDiskFolder,
-                                ResolveInFolder(emuoutput, ss), system_id, media, ss);
+                                "http://sync.example/forms/download.php?system=" + systemId + "&letters=" + lettersId + "&file=" +
+                                HttpUtility.UrlEncode(fileName) + "&q=" + multiDiskFolder,
+                                ResolveInFolder(outputFolder, fileName), systemId, media, fileName);
                         }
                         catch (Exception ex)
                         {
@@ -675,19 +676,19 @@ namespace HyperSync.Forms.Primary
 
                 if (media == "defaulttheme")
                 {
-                    var themeId = systemsDatabases.GetKeyValue(system_id, "sync_defaulttheme");
+                    var themeId = systemsDatabases.GetKeyValue(systemId, "sync_defaulttheme");
                     // This lookup runs before the "no" check. A failed request or bad JSON throws
                     // here and ends the run.
-                    var json = new WebClient().DownloadString("http://sync.example/forms/find.php?system=" + system_id + "&defaulttheme=" + themeId);
+                    var json = new WebClient().DownloadString("http://sync.example/forms/find.php?system=" + systemId + "&defaulttheme=" + themeId);
                     var found = JsonConvert.DeserializeObject<SearchResult>(json);
-                    var emuoutput = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Themes";
+                    var outputFolder = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Themes";
 
                     if (themeId == "no")
                         continue;
 
-                    if (!Directory.Exists(emuoutput))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(emuoutput);
+                        Directory.CreateDirectory(outputFolder);
                     }
 
                     // Nothing is fetched unless the server reports the file as located.
@@ -696,7 +697,7 @@ namespace HyperSync.Forms.Primary
                         // The theme is saved as "Default" plus the server's extension, whatever
                         // the server's own file name is. It is fetched when missing or when its
                         // length differs from found.Size.
-                        if (!File.Exists(emuoutput + @"\Default" + found.Extension))
+                        if (!File.Exists(outputFolder + @"\Default" + found.Extension))
                         {
                             if (_stop)
                                 return;
@@ -706,16 +707,16 @@ namespace HyperSync.Forms.Primary
                             try
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&defaulttheme=" + themeId + "&file=" +
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&defaulttheme=" + themeId + "&file=" +
                                     HttpUtility.UrlEncode(found.FileName) + "&q=" + multiDiskFolder,
-                                    ResolveInFolder(emuoutput, "Default" + found.Extension), system_id, media, found.FileName);
+                                    ResolveInFolder(outputFolder, "Default" + found.Extension), systemId, media, found.FileName);
                             }
                             catch (Exception ex)
                             {
                                 ProcessError("File download error.", ex);
                             }
                         }
-                        else if (new FileInfo(emuoutput + @"\Default" + found.Extension).Length != found.Size)
+                        else if (new FileInfo(outputFolder + @"\Default" + found.Extension).Length != found.Size)
                         {
                             if (_stop)
                                 return;
@@ -725,9 +726,9 @@ namespace HyperSync.Forms.Primary
                             try
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&defaulttheme=" + themeId + "&file=" +
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&defaulttheme=" + themeId + "&file=" +
                                     HttpUtility.UrlEncode(found.FileName) + "&q=" + multiDiskFolder,
-                                    ResolveInFolder(emuoutput, "Default" + found.Extension), system_id, media, found.FileName);
+                                    ResolveInFolder(outputFolder, "Default" + found.Extension), systemId, media, found.FileName);
                             }
                             catch (Exception ex)
                             {
@@ -739,24 +740,24 @@ namespace HyperSync.Forms.Primary
 
                 if (media == "background")
                 {
-                    var backgroundId = systemsDatabases.GetKeyValue(system_id, "sync_background");
-                    var json = new WebClient().DownloadString("http://sync.example/forms/find.php?system=" + system_id + "&background=" + backgroundId);
+                    var backgroundId = systemsDatabases.GetKeyValue(systemId, "sync_background");
+                    var json = new WebClient().DownloadString("http://sync.example/forms/find.php?system=" + systemId + "&background=" + backgroundId);
                     var found = JsonConvert.DeserializeObject<SearchResult>(json);
-                    var emuoutput = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Images\Backgrounds";
+                    var outputFolder = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Images\Backgrounds";
 
                     if (backgroundId == "no")
                         continue;
 
-                    if (!Directory.Exists(emuoutput))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(emuoutput);
+                        Directory.CreateDirectory(outputFolder);
                     }
 
                     if (found.Located)
                     {
                         // Saved as "Background" plus the server's extension, under the same
                         // missing-or-size rule as the default theme.
-                        if (!File.Exists(emuoutput + @"\Background" + found.Extension))
+                        if (!File.Exists(outputFolder + @"\Background" + found.Extension))
                         {
                             if (_stop)
                                 return;
@@ -766,16 +767,16 @@ namespace HyperSync.Forms.Primary
                             try
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&background=" + backgroundId + "&file=" +
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&background=" + backgroundId + "&file=" +
                                     HttpUtility.UrlEncode(found.FileName) + "&q=" + multiDiskFolder,
-                                    ResolveInFolder(emuoutput, "Background" + found.Extension), system_id, media, found.FileName);
+                                    ResolveInFolder(outputFolder, "Background" + found.Extension), systemId, media, found.FileName);
                             }
                             catch (Exception ex)
                             {
                                 ProcessError("Background download error.", ex);
                             }
                         }
-                        else if (new FileInfo(emuoutput + @"\Background" + found.Extension).Length != found.Size)
+                        else if (new FileInfo(outputFolder + @"\Background" + found.Extension).Length != found.Size)
                         {
                             if (_stop)
                                 return;
@@ -785,9 +786,9 @@ namespace HyperSync.Forms.Primary
                             try
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&background=" + backgroundId + "&file=" +
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&background=" + backgroundId + "&file=" +
                                     HttpUtility.UrlEncode(found.FileName) + "&q=" + multiDiskFolder,
-                                    ResolveInFolder(emuoutput, "Background" + found.Extension), system_id, media, found.FileName);
+                                    ResolveInFolder(outputFolder, "Background" + found.Extension), systemId, media, found.FileName);
                             }
                             catch (Exception ex)
                             {
@@ -799,24 +800,24 @@ namespace HyperSync.Forms.Primary
 
                 if (media == "systemwheel")
                 {
-                    var wheelId = systemsDatabases.GetKeyValue(system_id, "sync_systemwheel");
-                    var json = new WebClient().DownloadString("http://sync.example/forms/find.php?system=" + system_id + "&systemwheel=" + wheelId);
+                    var wheelId = systemsDatabases.GetKeyValue(systemId, "sync_systemwheel");
+                    var json = new WebClient().DownloadString("http://sync.example/forms/find.php?system=" + systemId + "&systemwheel=" + wheelId);
                     var found = JsonConvert.DeserializeObject<SearchResult>(json);
                     // System wheels go in the shared Main Menu folder and are named after
                     // rootFolder.
-                    var emuoutput = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\Main Menu\Images\Wheel";
+                    var outputFolder = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\Main Menu\Images\Wheel";
 
                     if (wheelId == "no")
                         continue;
 
-                    if (!Directory.Exists(emuoutput))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(emuoutput);
+                        Directory.CreateDirectory(outputFolder);
                     }
 
                     if (found.Located)
                     {
-                        if (!File.Exists(emuoutput + @"\" + rootFolder + found.Extension))
+                        if (!File.Exists(outputFolder + @"\" + rootFolder + found.Extension))
                         {
                             if (_stop)
                                 return;
@@ -826,16 +827,16 @@ namespace HyperSync.Forms.Primary
                             try
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&systemwheel=" + wheelId + "&file=" +
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&systemwheel=" + wheelId + "&file=" +
                                     HttpUtility.UrlEncode(found.FileName) + "&q=" + multiDiskFolder,
-                                    ResolveInFolder(emuoutput, rootFolder + found.Extension), system_id, media, found.FileName);
+                                    ResolveInFolder(outputFolder, rootFolder + found.Extension), systemId, media, found.FileName);
                             }
                             catch (Exception ex)
                             {
                                 ProcessError("System wheel download error.", ex);
                             }
                         }
-                        else if (new FileInfo(emuoutput + @"\" + rootFolder + found.Extension).Length != found.Size)
+                        else if (new FileInfo(outputFolder + @"\" + rootFolder + found.Extension).Length != found.Size)
                         {
                             if (_stop)
                                 return;
@@ -845,9 +846,9 @@ namespace HyperSync.Forms.Primary
                             try
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&systemwheel=" + wheelId + "&file=" +
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&systemwheel=" + wheelId + "&file=" +
                                     HttpUtility.UrlEncode(found.FileName) + "&q=" + multiDiskFolder,
-                                    ResolveInFolder(emuoutput, rootFolder + found.Extension), system_id, media, found.FileName);
+                                    ResolveInFolder(outputFolder, rootFolder + found.Extension), systemId, media, found.FileName);
                             }
                             catch (Exception ex)
                             {
@@ -859,24 +860,24 @@ namespace HyperSync.Forms.Primary
 
                 if (media == "systemvideo")
                 {
-                    var videoId = systemsDatabases.GetKeyValue(system_id, "sync_systemvideo");
-                    var json = new WebClient().DownloadString("http://sync.example/forms/find.php?system=" + system_id + "&systemvideo=" + videoId);
+                    var videoId = systemsDatabases.GetKeyValue(systemId, "sync_systemvideo");
+                    var json = new WebClient().DownloadString("http://sync.example/forms/find.php?system=" + systemId + "&systemvideo=" + videoId);
                     var found = JsonConvert.DeserializeObject<SearchResult>(json);
                     // System videos also go in the shared Main Menu folder and are named after
                     // rootFolder.
-                    var emuoutput = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\Main Menu\Video";
+                    var outputFolder = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\Main Menu\Video";
 
                     if (videoId == "no")
                         continue;
 
-                    if (!Directory.Exists(emuoutput))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(emuoutput);
+                        Directory.CreateDirectory(outputFolder);
                     }
 
                     if (found.Located)
                     {
-                        if (!File.Exists(emuoutput + @"\" + rootFolder + found.Extension))
+                        if (!File.Exists(outputFolder + @"\" + rootFolder + found.Extension))
                         {
                             if (_stop)
                                 return;
@@ -886,16 +887,16 @@ namespace HyperSync.Forms.Primary
                             try
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&systemvideo=" + videoId + "&file=" +
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&systemvideo=" + videoId + "&file=" +
                                     HttpUtility.UrlEncode(found.FileName) + "&q=" + multiDiskFolder,
-                                    ResolveInFolder(emuoutput, rootFolder + found.Extension), system_id, media, found.FileName);
+                                    ResolveInFolder(outputFolder, rootFolder + found.Extension), systemId, media, found.FileName);
                             }
                             catch (Exception ex)
                             {
                                 ProcessError("System video download error.", ex);
                             }
                         }
-                        else if (new FileInfo(emuoutput + @"\" + rootFolder + found.Extension).Length != found.Size)
+                        else if (new FileInfo(outputFolder + @"\" + rootFolder + found.Extension).Length != found.Size)
                         {
                             if (_stop)
                                 return;
@@ -905,9 +906,9 @@ namespace HyperSync.Forms.Primary
                             try
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&systemvideo=" + videoId + "&file=" +
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&systemvideo=" + videoId + "&file=" +
                                     HttpUtility.UrlEncode(found.FileName) + "&q=" + multiDiskFolder,
-                                    ResolveInFolder(emuoutput, rootFolder + found.Extension), system_id, media, found.FileName);
+                                    ResolveInFolder(outputFolder, rootFolder + found.Extension), systemId, media, found.FileName);
                             }
                             catch (Exception ex)
                             {
@@ -920,21 +921,21 @@ namespace HyperSync.Forms.Primary
                 if (media == "themes")
                 {
                     // Unlike the other media, themes run only when the key is exactly "yes".
-                    if (systemsDatabases.GetKeyValue(system_id, "sync_themes") != "yes")
+                    if (systemsDatabases.GetKeyValue(systemId, "sync_themes") != "yes")
                         continue;
 
-                    var emuoutput = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Themes";
+                    var outputFolder = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Themes";
 
-                    if (!GoodDatabase(system_id, rootFolder))
+                    if (!GoodDatabase(systemId, rootFolder))
                         continue;
 
                     var systems = new XmlDocument();
                     systems.Load(settings.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + rootFolder + @"\" + rootFolder + ".xml");
                     var games = systems.SelectNodes("menu/game");
 
-                    if (!Directory.Exists(emuoutput))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(emuoutput);
+                        Directory.CreateDirectory(outputFolder);
                     }
 
                     // Same filter as for videos: only games with an integer index below 1000.
@@ -953,8 +954,8 @@ namespace HyperSync.Forms.Primary
                                 x =>
                                     x.at["name"].InnerText).ToList();
 
-                    var localFiles = Directory.GetFiles(emuoutput + @"\").Select(file => new LocalFileInfo(file)).ToList();
-                    var searchUrl = "http://sync.example/forms/search.php?system=" + system_id + "&themes=all";
+                    var localFiles = Directory.GetFiles(outputFolder + @"\").Select(file => new LocalFileInfo(file)).ToList();
+                    var searchUrl = "http://sync.example/forms/search.php?system=" + systemId + "&themes=all";
                     var localFilesJson = JsonConvert.SerializeObject(localFiles);
                     var gameNamesJson = JsonConvert.SerializeObject(gameNames);
 
@@ -990,15 +991,15 @@ namespace HyperSync.Forms.Primary
                     // when there is something to fetch.
                     SetTotalProgressMax(searchResults.Count);
                     if (searchResults.Count > 0)
-                        this.ShowTotalProgres(true);
+                        ShowTotalProgress(true);
 
-                    foreach (string ss in searchResults)
+                    foreach (string fileName in searchResults)
                     {
                         if (_stop)
                             return;
 
                         CheckPause();
-                        this.SetTotalProgresValueOne();
+                        SetTotalProgressValueOne();
 
                         i++;
 
@@ -1008,12 +1009,12 @@ namespace HyperSync.Forms.Primary
                         {
                             // Each theme is fetched only when SyncFile passes for its name without
                             // the extension, e.g. "Pac-Man.zip" is checked as "Pac-Man".
-                            if (SyncFile(system_id, Path.GetFileNameWithoutExtension(ss), "gameThemes"))
+                            if (SyncFile(systemId, Path.GetFileNameWithoutExtension(fileName), "gameThemes"))
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&theme=" +
-                                    HttpUtility.UrlEncode(ss) + "&q=" + multiDiskFolder, ResolveInFolder(emuoutput, ss),
-                                    system_id, media, ss);
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&theme=" +
+                                    HttpUtility.UrlEncode(fileName) + "&q=" + multiDiskFolder, ResolveInFolder(outputFolder, fileName),
+                                    systemId, media, fileName);
                             }
                         }
                         catch (Exception ex)
@@ -1023,7 +1024,7 @@ namespace HyperSync.Forms.Primary
 
                         // The file label is updated after each attempt, whether or not a download
                         // took place.
-                        UpdateFile(ss);
+                        UpdateFile(fileName);
                     }
                 }
 
@@ -1042,7 +1043,7 @@ namespace HyperSync.Forms.Primary
                         Directory.CreateDirectory(path);
                     }
 
-                    var imageId = systemsDatabases.GetKeyValue(system_id, "sync_image");
+                    var imageId = systemsDatabases.GetKeyValue(systemId, "sync_image");
 
                     if (imageId == "no")
                         continue;
@@ -1052,7 +1053,7 @@ namespace HyperSync.Forms.Primary
                         Directory.CreateDirectory(path);
                     }
 
-                    if (!GoodDatabase(system_id, rootFolder))
+                    if (!GoodDatabase(systemId, rootFolder))
                         continue;
 
                     var systems = new XmlDocument();
@@ -1075,7 +1076,7 @@ namespace HyperSync.Forms.Primary
                                     x.at["name"].InnerText).ToList();
 
                     var localFiles = Directory.GetFiles(path + @"\").Select(file => new LocalFileInfo(file)).ToList();
-                    var searchUrl = "http://sync.example/forms/search.php?system=" + system_id + "&g=" + imageId;
+                    var searchUrl = "http://sync.example/forms/search.php?system=" + systemId + "&g=" + imageId;
                     var localFilesJson = JsonConvert.SerializeObject(localFiles);
                     var gameNamesJson = JsonConvert.SerializeObject(gameNames);
 
@@ -1109,15 +1110,15 @@ namespace HyperSync.Forms.Primary
 
                     SetTotalProgressMax(searchResults.Count);
                     if (searchResults.Count > 0)
-                        this.ShowTotalProgres(true);
+                        ShowTotalProgress(true);
 
-                    foreach (string ss in searchResults)
+                    foreach (string fileName in searchResults)
                     {
                         if (_stop)
                             return;
 
                         CheckPause();
-                        this.SetTotalProgresValueOne();
+                        SetTotalProgressValueOne();
 
                         i++;
 
@@ -1126,13 +1127,13 @@ namespace HyperSync.Forms.Primary
                         try
                         {
                             // Images are checked with the "cover" key in SyncFile.
-                            if (SyncFile(system_id, Path.GetFileNameWithoutExtension(ss), "cover"))
+                            if (SyncFile(systemId, Path.GetFileNameWithoutExtension(fileName), "cover"))
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&g=" + imageId + "&file=" +
-                                    HttpUtility.UrlEncode(ss) + "&q=" + multiDiskFolder, ResolveInFolder(path, ss),
-                                    system_id, media,
-                                    ss);
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&g=" + imageId + "&file=" +
+                                    HttpUtility.UrlEncode(fileName) + "&q=" + multiDiskFolder, ResolveInFolder(path, fileName),
+                                    systemId, media,
+                                    fileName);
                             }
                         }
                         catch (Exception ex)
@@ -1140,21 +1141,21 @@ namespace HyperSync.Forms.Primary
                             ProcessError("Download Error", ex);
                         }
 
-                        UpdateFile(ss);
+                        UpdateFile(fileName);
                     }
                 }
 
                 if (media == "wheel")
                 {
-                    var emuoutput = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Images\Wheel";
-                    var wheelId = systemsDatabases.GetKeyValue(system_id, "sync_wheel");
+                    var outputFolder = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Images\Wheel";
+                    var wheelId = systemsDatabases.GetKeyValue(systemId, "sync_wheel");
 
                     if (wheelId == "no")
                         continue;
 
-                    if (!Directory.Exists(emuoutput))
+                    if (!Directory.Exists(outputFolder))
                     {
-                        Directory.CreateDirectory(emuoutput);
+                        Directory.CreateDirectory(outputFolder);
                     }
 
                     var systems = new XmlDocument();
@@ -1164,7 +1165,7 @@ namespace HyperSync.Forms.Primary
                     // holds.
                     try
                     {
-                        if (!GoodDatabase(system_id, rootFolder))
+                        if (!GoodDatabase(systemId, rootFolder))
                             continue;
 
                         systems.Load(settings.GetKeyValue("preferences", "syncallsinglefolder") + @"\Databases\" + rootFolder + @"\" + rootFolder + ".xml");
@@ -1191,8 +1192,8 @@ namespace HyperSync.Forms.Primary
                                 x =>
                                     x.at["name"].InnerText).ToList();
 
-                    var localFiles = Directory.GetFiles(emuoutput + @"\").Select(file => new LocalFileInfo(file)).ToList();
-                    var searchUrl = "http://sync.example/forms/search.php?system=" + system_id + "&w=" + wheelId;
+                    var localFiles = Directory.GetFiles(outputFolder + @"\").Select(file => new LocalFileInfo(file)).ToList();
+                    var searchUrl = "http://sync.example/forms/search.php?system=" + systemId + "&w=" + wheelId;
                     var localFilesJson = JsonConvert.SerializeObject(localFiles);
                     var gameNamesJson = JsonConvert.SerializeObject(gameNames);
 
@@ -1227,9 +1228,9 @@ namespace HyperSync.Forms.Primary
 
                     SetTotalProgressMax(searchResults.Count);
                     if (searchResults.Count > 0)
-                        this.ShowTotalProgres(true);
+                        ShowTotalProgress(true);
 
-                    foreach (var ss in searchResults)
+                    foreach (var fileName in searchResults)
                     {
                         if (_stop)
                             return;
@@ -1238,19 +1239,19 @@ namespace HyperSync.Forms.Primary
 
                         i++;
 
-                        this.SetTotalProgresValueOne();
+                        SetTotalProgressValueOne();
 
                         UpdateAction("ScreenShot " + i + " of " + searchResults.Count + ".");
 
                         try
                         {
                             // Wheels are checked with the "wheelart" key in SyncFile.
-                            if (SyncFile(system_id, Path.GetFileNameWithoutExtension(ss), "wheelart"))
+                            if (SyncFile(systemId, Path.GetFileNameWithoutExtension(fileName), "wheelart"))
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&w=" + wheelId + "&file=" +
-                                    HttpUtility.UrlEncode(ss) + "&q=" + multiDiskFolder,
-                                    ResolveInFolder(emuoutput, ss), system_id, media, ss);
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&w=" + wheelId + "&file=" +
+                                    HttpUtility.UrlEncode(fileName) + "&q=" + multiDiskFolder,
+                                    ResolveInFolder(outputFolder, fileName), systemId, media, fileName);
                             }
                         }
                         catch (Exception ex)
@@ -1258,7 +1259,7 @@ namespace HyperSync.Forms.Primary
                             ProcessError("Sync error.", ex);
                         }
 
-                        UpdateFile(ss);
+                        UpdateFile(fileName);
                     }
                 }
 
@@ -1270,7 +1271,7 @@ namespace HyperSync.Forms.Primary
                     // Title screens go in a folder named after the system value, not the database
                     // value.
                     var path = settings.GetKeyValue("preferences", "syncallmediafolder") + @"\" + rootFolder + @"\Images\" + system;
-                    var titleId = systemsDatabases.GetKeyValue(system_id, "sync_titlescreen");
+                    var titleId = systemsDatabases.GetKeyValue(systemId, "sync_titlescreen");
 
                     if (titleId == "no")
                         continue;
@@ -1280,7 +1281,7 @@ namespace HyperSync.Forms.Primary
                         Directory.CreateDirectory(path);
                     }
 
-                    if (!GoodDatabase(system_id, rootFolder))
+                    if (!GoodDatabase(systemId, rootFolder))
                         continue;
 
                     var systems = new XmlDocument();
@@ -1303,7 +1304,7 @@ namespace HyperSync.Forms.Primary
                                     x.at["name"].InnerText).ToList();
 
                     var localFiles = Directory.GetFiles(path + @"\").Select(file => new LocalFileInfo(file)).ToList();
-                    var searchUrl = "http://sync.example/forms/search.php?system=" + system_id + "&t=" + titleId;
+                    var searchUrl = "http://sync.example/forms/search.php?system=" + systemId + "&t=" + titleId;
                     var localFilesJson = JsonConvert.SerializeObject(localFiles);
                     var gameNamesJson = JsonConvert.SerializeObject(gameNames);
 
@@ -1338,9 +1339,9 @@ namespace HyperSync.Forms.Primary
 
                     SetTotalProgressMax(searchResults.Count);
                     if (searchResults.Count > 0)
-                        this.ShowTotalProgres(true);
+                        ShowTotalProgress(true);
 
-                    foreach (string ss in searchResults)
+                    foreach (string fileName in searchResults)
                     {
                         if (_stop)
                             return;
@@ -1349,19 +1350,19 @@ namespace HyperSync.Forms.Primary
 
                         i++;
 
-                        this.SetTotalProgresValueOne();
+                        SetTotalProgressValueOne();
 
                         UpdateAction("ScreenShot " + i + " of " + searchResults.Count + ".");
 
                         try
                         {
                             // Title screens are checked with the "snap" key in SyncFile.
-                            if (SyncFile(system_id, Path.GetFileNameWithoutExtension(ss), "snap"))
+                            if (SyncFile(systemId, Path.GetFileNameWithoutExtension(fileName), "snap"))
                             {
                                 DownloadFile(
-                                    "http://sync.example/forms/download.php?system=" + system_id + "&t=" + titleId + "&file=" +
-                                    HttpUtility.UrlEncode(ss) + "&q=" + multiDiskFolder, ResolveInFolder(path, ss),
-                                    system_id, media, ss);
+                                    "http://sync.example/forms/download.php?system=" + systemId + "&t=" + titleId + "&file=" +
+                                    HttpUtility.UrlEncode(fileName) + "&q=" + multiDiskFolder, ResolveInFolder(path, fileName),
+                                    systemId, media, fileName);
                             }
                         }
                         catch (Exception ex)
@@ -1369,7 +1370,7 @@ namespace HyperSync.Forms.Primary
                             ProcessError("Download Error.", ex);
                         }
 
-                        UpdateFile(ss);
+                        UpdateFile(fileName);
                     }
                 }
             }

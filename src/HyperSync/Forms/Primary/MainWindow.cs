@@ -58,7 +58,6 @@ namespace HyperSync.Forms.Primary
         private int _totalDownloads;
         private bool _fileCopyMode;
         private readonly string _xORKey = string.Empty;
-        private const string PRIVATEKEY = "YOUR_SALT_HERE";
         private const string YesNoButton = "Yes / No";
         private const string CloseButton = "Close";
 
@@ -642,7 +641,7 @@ namespace HyperSync.Forms.Primary
             UpdateNetwork("Idle");
             UpdateFile("Idle");
             SetTotalProgressValue(0);
-            ShowTotalProgres(false);
+            ShowTotalProgress(false);
             UpdateDownloadProgress(0);
 
         }

@@ -959,10 +959,10 @@ namespace HyperSync.Forms.Primary
             if (iniFile.GetKeyValue("settings", "EmuMoviesUser") == "")
                 return;
             SiAuto.Main.LogMessage("Searching for video");
-            var d3 = new DownloadServiceAPI();
+            var emumovies = new DownloadServiceAPI();
             var providerName = iniFile.GetKeyValue("settings", "EmuMoviesUser");
-            var password = MainClass.DecryptString(iniFile.GetKeyValue("settings", "EmuMoviesPass"), "YOUR_SALT_HERE");
-            var auth = d3.Login(DownloadServiceAPI.Service.ClickToHost, providerName, password);
+            var password = MainClass.DecryptString(iniFile.GetKeyValue("settings", "EmuMoviesPass"), Properties.Strings.MyPassPhrase);
+            var auth = emumovies.Login(DownloadServiceAPI.Service.ClickToHost, providerName, password);
             if (auth)
             {
                 SiAuto.Main.LogMessage("We are logged in. Searching database.");
@@ -985,14 +985,14 @@ namespace HyperSync.Forms.Primary
                         var games = dbDoc.SelectNodes("/menu/game");
                         var randomGen = new Random();
                         // Random.Next has an exclusive upper bound, so this picks a 1-based
-                        // position from 1 to Count, matching the 1-based counts below. With no
+                        // position from 1 to Count, matching the 1-based position below. With no
                         // games it gives 1, and no game matches.
                         var selected = randomGen.Next(1, games.Count + 1);
-                        var counts = 0;
+                        var position = 0;
                         foreach (XmlNode game in games)
                         {
-                            counts++;
-                            if (counts != selected)
+                            position++;
+                            if (position != selected)
                             {
                                 continue;
                             }
@@ -1003,7 +1003,7 @@ namespace HyperSync.Forms.Primary
                             doc.Load(@"http://nexus-mm.github.io/systems-videos.xml");
                             var nodes = doc.SelectNodes("/systemList/system");
                             var system = string.Empty;
-                            var skip = false;
+                            var listed = false;
                             if (nodes != null)
                             {
                                 foreach (XmlNode item in nodes)
@@ -1013,13 +1013,13 @@ namespace HyperSync.Forms.Primary
                                     {
                                         continue;
                                     }
-                                    skip = true;
+                                    listed = true;
                                     system = item.Attributes["nicknames"].InnerText;
                                 }
                             }
-                            if (!skip)
+                            if (!listed)
                                 system = section.Name;
-                            var search = d3.Search(game.Attributes?["name"].InnerText, "Videos", system);
+                            var search = emumovies.Search(game.Attributes?["name"].InnerText, "Videos", system);
                             if (!search.Found)
                             {
                                 continue;
@@ -1043,9 +1043,9 @@ namespace HyperSync.Forms.Primary
 
         private void axWindowsMediaPlayer2_PlayStateChange(object sender, _WMPOCXEvents_PlayStateChangeEvent e)
         {
-            // 1 is the Windows Media Player stopped state. The icon goes back to play, using the
+            // When playback stops, the icon goes back to play, using the
             // dark or light variant that matches the theme.
-            if (e.newState == 1)
+            if (e.newState == (int)WMPPlayState.wmppsStopped)
             {
                 if (pictureBoxPlayPause != null) pictureBoxPlayPause.Image = Theme == MetroThemeStyle.Dark ? Properties.Resources.play : Properties.Resources.bplay;
             }
