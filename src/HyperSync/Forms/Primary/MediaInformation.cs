@@ -136,10 +136,10 @@ namespace HyperSync.Forms.Primary
             try
             {
                 var systemsResult = new WebClient().DownloadString("https://nexus-mm.github.io/systems-full-info.json");
-                JArray a = JArray.Parse(systemsResult);
-                // x is the top of the next tile, so tile n sits at y = 24*n. The third tile goes
+                JArray onlineSystems = JArray.Parse(systemsResult);
+                // top is where the next tile goes, so tile n sits at y = 24*n. The third tile goes
                 // at 48.
-                int x = 0;
+                int top = 0;
                 int count = 0;
                 var systemsIni = new IniFile();
                 if (File.Exists(_systemsFile))
@@ -159,47 +159,43 @@ namespace HyperSync.Forms.Primary
                     .Where(e => e.xmlAttributeCollection != null)
                     .Select(e => e.xmlAttributeCollection["name"].InnerText).ToList();
 
-                foreach (var item in a)
+                foreach (var item in onlineSystems)
                 {
                     // item.ToString gives the entry's text; the "Main/Systems/" prefix is stripped
                     // wherever the name is used. "Main/Systems/MAME" becomes "MAME".
-                    var system = new
-                    {
-                        name = item
-                    };
-                    var good = false;
+                    var configured = false;
                     string textColor = string.Empty;
                     // Tag is "white" when the system appears in es_systems.xml and "black" when it
                     // does not. It stays empty when es_systems.xml has no platform nodes.
-                    if (platforms != null && platforms.Any(n => n == system.name.ToString().Replace("Main/Systems/", "")))
+                    if (platforms != null && platforms.Any(n => n == item.ToString().Replace("Main/Systems/", "")))
                     {
                         textColor = "white";
                     }
-                    if (platforms != null && !platforms.Any(n => n == system.name.ToString().Replace("Main/Systems/", "")))
+                    if (platforms != null && !platforms.Any(n => n == item.ToString().Replace("Main/Systems/", "")))
                     {
                         textColor = "black";
                     }
-                    // good means Systems.ini already has a section with this exact name, which is
-                    // case-sensitive.
+                    // configured means Systems.ini already has a section with this exact name, which
+                    // is case-sensitive.
                     if (File.Exists(_systemsFile))
                     {
                         foreach (IniFile.IniSection sect in systemsIni.Sections)
                         {
-                            if (system.name.ToString().Replace("Main/Systems/", "") == sect.Name)
+                            if (item.ToString().Replace("Main/Systems/", "") == sect.Name)
                             {
-                                good = true;
+                                configured = true;
                             }
                         }
                     }
                     count++;
-                    Systems.Add(system.name.ToString().Replace("Main/Systems/", ""));
-                    if (good)
+                    Systems.Add(item.ToString().Replace("Main/Systems/", ""));
+                    if (configured)
                     {
                         try
                         {
                             var tile = new MetroTile
                             {
-                                Text = system.name.ToString().Replace("Main/Systems/", ""),
+                                Text = item.ToString().Replace("Main/Systems/", ""),
                                 Width = 240,
                                 TileTextFontWeight = MetroTileTextWeight.Bold,
                                 Cursor = Cursors.Hand,
@@ -208,9 +204,9 @@ namespace HyperSync.Forms.Primary
                                 Tag = textColor
                             };
                             tile.Click += tile_Click;
-                            tile.Location = new Point(0, x);
+                            tile.Location = new Point(0, top);
                             metroPanel2.Controls.Add(tile);
-                            x += 24;
+                            top += 24;
                         }
                         catch (Exception ex)
                         {
@@ -223,7 +219,7 @@ namespace HyperSync.Forms.Primary
                         {
                             var tile = new MetroTile
                             {
-                                Text = system.name.ToString().Replace("Main/Systems/", ""),
+                                Text = item.ToString().Replace("Main/Systems/", ""),
                                 Width = 240,
                                 TileTextFontWeight = MetroTileTextWeight.Bold,
                                 Cursor = Cursors.Hand,
@@ -237,9 +233,9 @@ namespace HyperSync.Forms.Primary
                                 ? MetroColorStyle.Black
                                 : MetroColorStyle.Silver;
                             tile.Click += tile_Click;
-                            tile.Location = new Point(0, x);
+                            tile.Location = new Point(0, top);
                             metroPanel2.Controls.Add(tile);
-                            x += 24;
+                            top += 24;
                         }
                         catch (Exception ex)
                         {
@@ -283,10 +279,10 @@ namespace HyperSync.Forms.Primary
             SiAuto.Main.LogMessage($"Modifying {section} under {key}. New value: {value}");
             if (File.Exists(_systemsFile))
             {
-                var ss = new IniFile();
-                ss.Load(_systemsFile);
-                ss.SetKeyValue(section, key, value);
-                ss.Save(_systemsFile);
+                var systems = new IniFile();
+                systems.Load(_systemsFile);
+                systems.SetKeyValue(section, key, value);
+                systems.Save(_systemsFile);
             }
         }
 
@@ -299,12 +295,12 @@ namespace HyperSync.Forms.Primary
         private void LoadSystemMedia(string system)
         {
             Loading = true;
-            SystemMedia obj;
+            SystemMedia media;
             try
             {
-                var webClient2 = new WebClient();
-                var systemResult = webClient2.DownloadString("https://nexus-mm.github.io/all-files/" + ApiKey + "/" + system);
-                obj = JsonConvert.DeserializeObject<SystemMedia>(systemResult);
+                var webClient = new WebClient();
+                var systemResult = webClient.DownloadString("https://nexus-mm.github.io/all-files/" + ApiKey + "/" + system);
+                media = JsonConvert.DeserializeObject<SystemMedia>(systemResult);
             }
             catch (Exception ex)
             {
@@ -339,17 +335,17 @@ namespace HyperSync.Forms.Primary
             // boxGameThemes gets only "(None)" and "Random"; the server's lists are not added to
             // it.
             boxGameThemes.Items.Add("Random");
-            if (obj != null)
+            if (media != null)
             {
-                boxMenuThemes.Items.AddRange(obj.MainMenuThemes.ToArray());
-                boxMenuWheels.Items.AddRange(obj.MainMenuWheels.ToArray());
-                boxBoxArt.Items.AddRange(obj.Boxes.ToArray());
-                boxCartArt.Items.AddRange(obj.Carts.ToArray());
-                boxSystemTheme.Items.AddRange(obj.SystemTheme.ToArray());
-                boxWheelArt.Items.AddRange(obj.Wheels.ToArray());
-                boxLetters.Items.AddRange(obj.Letters.ToArray());
-                boxPointers.Items.AddRange(obj.Pointers.ToArray());
-                boxSounds.Items.AddRange(obj.Sounds.ToArray());
+                boxMenuThemes.Items.AddRange(media.MainMenuThemes.ToArray());
+                boxMenuWheels.Items.AddRange(media.MainMenuWheels.ToArray());
+                boxBoxArt.Items.AddRange(media.Boxes.ToArray());
+                boxCartArt.Items.AddRange(media.Carts.ToArray());
+                boxSystemTheme.Items.AddRange(media.SystemTheme.ToArray());
+                boxWheelArt.Items.AddRange(media.Wheels.ToArray());
+                boxLetters.Items.AddRange(media.Letters.ToArray());
+                boxPointers.Items.AddRange(media.Pointers.ToArray());
+                boxSounds.Items.AddRange(media.Sounds.ToArray());
                 // Index 0 is "(None)" in every box, because "(None)" was added before the server
                 // lists.
                 boxMenuThemes.SelectedIndex = 0;
@@ -497,25 +493,25 @@ namespace HyperSync.Forms.Primary
             {
                 iniFile.Load(_systemsFile);
             }
-            var good = false;
+            var configured = false;
             if (File.Exists(_systemsFile))
             {
                 foreach (IniFile.IniSection section in iniFile.Sections)
                 {
                     if (tile.Text == section.Name)
                     {
-                        good = true;
+                        configured = true;
                     }
                 }
             }
-            if (good)
+            if (configured)
             {
                 metroLabel7.Text = tile.Text;
                 WorkingSystem = tile.Text;
                 LoadSystemMedia(tile.Text);
                 Loading = false;
             }
-            if (!good)
+            if (!configured)
             {
                 if (MessageBox.Show(@"It seems this system has never been used before. Would you like to start syncing " + tile.Text + "?", @"Hyperspin Sync Tool", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
@@ -536,9 +532,9 @@ namespace HyperSync.Forms.Primary
                 }
                 Loading = false;
             }
-            var iniFile2 = new IniFile();
-            iniFile2.Load(_settingsFile);
-            var hsPath = iniFile2.GetKeyValue("preferences", "syncallsinglefolder");
+            var settings = new IniFile();
+            settings.Load(_settingsFile);
+            var hsPath = settings.GetKeyValue("preferences", "syncallsinglefolder");
             if (!File.Exists(_systemsFile))
             {
                 return;
@@ -559,21 +555,21 @@ namespace HyperSync.Forms.Primary
                 {
                     continue;
                 }
-                var doc2 = new XmlDocument();
+                var database = new XmlDocument();
                 // The game list is left empty when MainWindow.GoodDatabase returns false for this
                 // system and link.
                 if (!MainWindow.GoodDatabase(tile.Text, section.GetKey("linkedName").Value))
                 {
                     continue;
                 }
-                doc2.Load(hsPath + "/Databases/" + section.GetKey("linkedName").Value + "/" +
+                database.Load(hsPath + "/Databases/" + section.GetKey("linkedName").Value + "/" +
                           section.GetKey("linkedName").Value + ".xml");
-                var nodes2 = doc2.SelectNodes("/menu/game");
-                if (nodes2 == null)
+                var games = database.SelectNodes("/menu/game");
+                if (games == null)
                 {
                     continue;
                 }
-                foreach (var item in nodes2.Cast<XmlNode>().Where(item => item.Attributes != null))
+                foreach (var item in games.Cast<XmlNode>().Where(item => item.Attributes != null))
                 {
                     listBox1.Items.Add(item.Attributes["name"].InnerText);
                 }
