@@ -470,8 +470,6 @@ namespace HyperSync.Forms.Primary
                     iniFile.SetKeyValue(system, "linkedName", "(None)");
                     boxLinked.Text = "(None)";
                 }
-                // From here boxLinked shows the linkedName that was saved.
-                boxLinked.Text = iniFile.GetKeyValue(system, "linkedName");
                 iniFile.Save(_systemsFile);
                 Loading = false;
             }
