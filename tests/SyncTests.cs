@@ -111,31 +111,31 @@ namespace HyperSync.Tests
         /// </summary>
         private static int SyncCountingTimerRaces(MainWindow window, out bool again)
         {
-            var original = Console.Error;
-            var captured = new StringWriter();
-            Console.SetError(TextWriter.Synchronized(captured));
             var worker = Ui.Get<System.ComponentModel.BackgroundWorker>(window, "backgroundWorkerRunSync");
             Exception ended = null;
             System.ComponentModel.RunWorkerCompletedEventHandler completed = (s, e) => ended = e.Error;
+            var reran = false;
             worker.RunWorkerCompleted += completed;
-            again = false;
+            string output;
             try
             {
-                Sync(window);
-                while (ended?.StackTrace?.Contains("XplatUIX11") == true)
+                output = OnlineTests.Capture(() =>
                 {
-                    again = true;
-                    ended = null;
                     Sync(window);
-                }
+                    while (ended?.StackTrace?.Contains("XplatUIX11") == true)
+                    {
+                        reran = true;
+                        ended = null;
+                        Sync(window);
+                    }
+                });
             }
             finally
             {
                 worker.RunWorkerCompleted -= completed;
-                Console.SetError(original);
-                original.Write(captured.ToString());
             }
-            return captured.ToString().Split('\n').Count(l => l.Contains("Error Processing") && l.Contains("XplatUIX11."));
+            again = reran;
+            return output.Split('\n').Count(l => l.Contains("Error Processing") && l.Contains("XplatUIX11."));
         }
 
         private static void Wait(int ms)
